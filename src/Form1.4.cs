@@ -37,17 +37,6 @@ namespace WindowsFormsApplication1
         private TextBox textBox15;
         private TextBox textBox9;
         private Label label8;
-        private int onHomeLoad;
-        public DispNumParam dispNumParam;
-        private string[] srchString;
-        private int extracComboIdx;
-        private int extracMode;
-        private int srchDateTimeCol = 0;
-        private EnvDialog envDlg;
-        private TweetObj[] homeObj;
-        private Dictionary<string, string> favoriteHash;
-        private TweetApi tweetApi;
-        private OAuthManager oauth;
 
         /// <summary>
         /// Returns true when the post's time, converted to local time and formatted with the

@@ -7,26 +7,6 @@ using System.Runtime.InteropServices;
 
 namespace WindowsFormsApplication1
 {
-    // 入出力用にまとめたクラス
-    public class DispObj
-    {
-        /// <summary>
-        /// The lists run in parallel. Index i in each list belongs to the same post row of one
-        /// column, so the Add order in the constructor defines the rows.
-        /// </summary>
-        public List<PictureBox> imgBox = new List<PictureBox>();
-        public List<PictureBox> iconBox = new List<PictureBox>();
-        public List<RichTextBox> authorBox = new List<RichTextBox>();
-        public List<RichTextBox> textBox = new List<RichTextBox>();
-        public List<RichTextBox> replyTextBox = new List<RichTextBox>();
-        public List<PictureBox> replyImgBox = new List<PictureBox>();
-        public List<Button> replyBtn = new List<Button>();   // 返信ボタン
-        public List<Button> unRtBtn = new List<Button>();    // ノンオフィシャルRTボタン
-        public List<Button> offiRtBtn = new List<Button>();  // オフィシャルRTボタン
-        public List<CheckBox> favoCheckBox = new List<CheckBox>();
-        public List<Panel> panel = new List<Panel>();
-    }
-
     public partial class Form1 : Form
     {
         // ウィンドウの最大化/最小化情報
