@@ -857,7 +857,7 @@ namespace WindowsFormsApplication1
                 if (2 > urls2.Length) return;
                 // The second path segment after "show/" is passed to GetPhotozouThumUrl.
                 string url2 = GetPhotozouThumUrl(urls2[1]);
-                if (null != url)
+                if (null != url2)
                 {
                     box.ImageLocation = url2;
                     box.Visible = true;
