@@ -24,6 +24,9 @@ namespace WindowsFormsApplication1.Tests
         public readonly Process Server;
         public readonly int Port;
         public Form1 Form;
+        /// <summary>The last "PIN: n" the stand-in printed (at each request_token).</summary>
+        public volatile string Pin;
+        static readonly List<System.Windows.Forms.Timer> answering = new List<System.Windows.Forms.Timer>();
 
         static App()
         {
@@ -46,6 +49,10 @@ namespace WindowsFormsApplication1.Tests
             Server.ErrorDataReceived += (s, e) => { };
             Server.BeginErrorReadLine();
             Port = int.Parse(Server.StandardOutput.ReadLine().Substring("PORT=".Length));
+            new Thread(() =>
+            {
+                for (string l; null != (l = Server.StandardOutput.ReadLine());) if (l.StartsWith("PIN: ")) Pin = l.Substring(5);
+            }) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
             ResetSettings();
             if (showForm)
@@ -118,6 +125,7 @@ namespace WindowsFormsApplication1.Tests
         {
             var queue = new Queue<Action<Form>>(steps);
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            answering.Add(timer);
             timer.Tick += (s, e) =>
             {
                 var open = new List<Form>();
@@ -131,13 +139,17 @@ namespace WindowsFormsApplication1.Tests
             timer.Start();
         }
 
-        /// <summary>GET through the stand-in as the account (Basic auth, which it accepts).</summary>
-        public string Fetch(string url)
+        /// <summary>
+        /// GET (or, with a form body, POST) through the stand-in as the account (Basic auth, which
+        /// it accepts).
+        /// </summary>
+        public string Fetch(string url, string post = null)
         {
             var wc = new WebClient();
             wc.Encoding = System.Text.Encoding.UTF8;
             wc.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("hanako:x"));
-            return wc.DownloadString(url);
+            if (null != post) wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            return null == post ? wc.DownloadString(url) : wc.UploadString(url, post);
         }
 
         public static T Get<T>(object o, string name)
@@ -169,6 +181,10 @@ namespace WindowsFormsApplication1.Tests
 
         public void Dispose()
         {
+            // Steps left unused (a guard for an error box that never came) must not answer the
+            // dialogs of later tests.
+            foreach (var t in answering) t.Dispose();
+            answering.Clear();
             if (null != Form) Form.Dispose();
             try { Server.Kill(); } catch { }
             Server.Dispose();
