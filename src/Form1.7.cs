@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace WindowsFormsApplication1
@@ -80,6 +81,15 @@ namespace WindowsFormsApplication1
         private void Form1_Load(object sender, EventArgs e)
         {
             if (1 != onHomeLoad) return;
+            // Mono's RichTextBox loses its colours when its window is made while its row is
+            // hidden, so the post boxes' windows are made here
+            foreach (DispObj obj in dispObj)
+            {
+                foreach (List<RichTextBox> boxes in new[] { obj.authorBox, obj.textBox, obj.replyTextBox })
+                {
+                    foreach (RichTextBox box in boxes) { IntPtr handle = box.Handle; }
+                }
+            }
             ReadListsData();
             comboBox2.SelectedIndex = GetComboSel(comboBox2, Properties.Settings.Default.col1Sel);
             comboBox4.SelectedIndex = GetComboSel(comboBox4, Properties.Settings.Default.col2Sel);

@@ -1,0 +1,330 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml;
+using WindowsFormsApplication1.Properties;
+using Xunit;
+
+namespace WindowsFormsApplication1.Tests
+{
+    /// <summary>Jobs 12-23, one short test a job, through Form1's own handlers, against the stand-in.
+    /// tests/data2.json: home = five posts that show the display features, mentions = twelve posts (scrolling).</summary>
+    public class JobTests2
+    {
+        const string Data2 = "tests/data2.json";
+
+        static string Text(App app, string box) { return app.Control<RichTextBox>(box).Text; }
+
+        static void Click(App app, string handler, object sender = null) { app.Call(handler, sender, EventArgs.Empty); }
+
+        /// <summary>Colour (ARGB) of the first character of what in the box.</summary>
+        static int ColourOf(App app, string box, string what)
+        {
+            RichTextBox b = app.Control<RichTextBox>(box);
+            b.Select(b.Text.IndexOf(what), 1);
+            return b.SelectionColor.ToArgb();
+        }
+
+        static string Local(int day, int hour, string format = null)
+        {
+            return new DateTime(2026, 12, day, hour, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(format);
+        }
+
+        [Fact]
+        public void ColumnsSwapDataByComboHeaderAndCountBox_AndLayoutNarrows()
+        {
+            using (var app = new App())
+            {
+                Assert.True(App.Pump(() => 0 < app.Obj(0).tweets.Count && 0 < app.Obj(1).tweets.Count));
+                ComboBox c2 = app.Control<ComboBox>("comboBox2"), c4 = app.Control<ComboBox>("comboBox4"), c5 = app.Control<ComboBox>("comboBox5");
+                c2.SelectedIndex = 2;                       // direct messages into column 0: swaps with column 2
+                Assert.Equal(0, c5.SelectedIndex);
+                Assert.Equal("see you tomorrow", Text(app, "richTextBox2"));
+                Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox57"));
+                Click(app, "label6_Click");                 // column 2's header: its data to column 0
+                Assert.Equal(new[] { 0, 1, 2 }, new[] { c2.SelectedIndex, c4.SelectedIndex, c5.SelectedIndex });
+                Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox2"));
+                Click(app, "textBox9_Click", app.Control<TextBox>("textBox11"));   // column 1's count box
+                Assert.Equal(new[] { 1, 0 }, new[] { c2.SelectedIndex, c4.SelectedIndex });
+                Assert.Equal("@hanako look http://twitpic.com/abc123", Text(app, "richTextBox2"));
+                Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox23"));
+                app.Control<ComboBox>("comboBox3").SelectedIndex = 0;               // one column
+                Assert.Equal(0, Settings.Default.dispColNum);
+                Assert.False(app.Control<GroupBox>("groupBox9").Visible);
+                Assert.Equal(app.Control<VScrollBar>("homeScrlBar").Right + 8, app.Form.MaximumSize.Width);   // (Mono keeps the width)
+            }
+        }
+
+        [Fact]
+        public void WheelScrollBarAndJumpButtonsMoveTheColumn()
+        {
+            using (var app = new App(data: Data2))
+            {
+                Assert.True(App.Pump(() => 12 == app.Obj(0).tweets.Count));         // column 1: mentions, 9 rows shown
+                Assert.Equal("@hanako n09", Text(app, "richTextBox23"));             // the oldest screenful
+                Cursor.Position = app.Form.PointToScreen(new Point(700, 300));       // over column 1
+                app.Call("Form1_MouseWheel", app.Form, new MouseEventArgs(MouseButtons.None, 0, 700, 300, 120));
+                Assert.Equal("@hanako n10", Text(app, "richTextBox23"));
+                Assert.Equal(2, app.Control<VScrollBar>("beriScrlBar").Value);
+                Click(app, "button86_Click");                                         // top
+                Assert.Equal("@hanako n12", Text(app, "richTextBox23"));
+                app.Call("homeScrlBar_Scroll", app.Control<VScrollBar>("beriScrlBar"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 1));
+                Assert.Equal("@hanako n11", Text(app, "richTextBox23"));
+                Click(app, "button87_Click");                                         // bottom
+                Assert.Equal("@hanako n09", Text(app, "richTextBox23"));
+                Click(app, "button91_Click");                                         // previous position
+                Assert.Equal("@hanako n11", Text(app, "richTextBox23"));
+            }
+        }
+
+        [Fact]
+        public void PostsShowAuthorTimeClientColouredTextIconsReplyAndThumbnails()
+        {
+            using (var app = new App(data: Data2))
+            {
+                // column 0 rows: QT (mid-text: see the report), flickr link, bit.ly link to photozou, reply with its client, plain
+                Assert.Equal("so QT @alice: nice & sunny", Text(app, "richTextBox2"));
+                Assert.Equal("taro 太郎  " + Local(13, 12) + "  web", Text(app, "richTextBox1"));
+                Assert.Equal("http://icons.example.com/1002/taro_normal.png", app.Control<PictureBox>("pictureBox2").ImageLocation);
+                Assert.Equal("http://farm1.static.flickr.com/42/777_s3_s.jpg", app.Control<PictureBox>("pictureBox6").ImageLocation);
+                Assert.Equal("http://photozou.example/thumb99.jpg", app.Control<PictureBox>("pictureBox9").ImageLocation);
+                Assert.Equal("taro 太郎  " + Local(10, 8) + "   hello world", Text(app, "richTextBox10"));   // reply, read on display
+                Assert.Equal("http://icons.example.com/1002/taro_normal.png", app.Control<PictureBox>("pictureBox11").ImageLocation);
+                Assert.True(app.Control<RichTextBox>("richTextBox10").Visible);
+                // colours as first shown
+                Assert.Equal(Color.Green.ToArgb(), ColourOf(app, "richTextBox2", "QT"));
+                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox2", "@alice"));
+                Assert.Equal(Color.Black.ToArgb(), ColourOf(app, "richTextBox2", "& sunny"));
+                Assert.Equal(Color.Blue.ToArgb(), ColourOf(app, "richTextBox1", Local(13, 12)));
+                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox5", "http://www.flickr"));
+                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox8", "#news"));
+                Assert.Equal(Color.Orange.ToArgb(), ColourOf(app, "richTextBox12", "ちなったー"));
+            }
+        }
+
+        [Fact]
+        public void BitlyShortensIntoThePostBox_ClearAsksFirst()
+        {
+            using (var app = new App())
+            {
+                TextBox url = app.Control<TextBox>("longUrlText"), post = app.Control<TextBox>("textBox2");
+                url.Text = "http://example.com/a?b=1&c=2";
+                post.Text = "see ";
+                post.SelectionStart = 4;
+                Click(app, "button94_Click");
+                Assert.Matches(@"^see http://bit\.ly/\w+ $", post.Text);
+                Assert.Contains("\"longUrl\":\"http://example.com/a?b=1&c=2\"", app.Fetch("http://api.bit.ly/expand?shortUrl=" + post.Text.Substring(4).Trim()));
+                App.Answer(App.No);
+                Click(app, "button95_Click");
+                Assert.Equal("http://example.com/a?b=1&c=2", url.Text);
+                App.Answer(App.Yes);
+                Click(app, "button95_Click");                  // clears the URL box first, the post stays
+                Assert.Equal("", url.Text);
+                Assert.StartsWith("see http://bit.ly/", post.Text);
+                App.Answer(App.Yes);
+                Click(app, "button95_Click");
+                Assert.Equal("", post.Text);
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogAppliesKeywordReadCountFlagsLimitsAndCountBoxShowsData()
+        {
+            using (var app = new App())
+            {
+                Assert.True(App.Pump(() => 0 < app.Obj(1).tweets.Count));
+                string caption = null, homeCount = null;
+                App.Answer(f =>
+                {
+                    caption = App.Get<Label[]>(f, "numCaption")[7].Text;                 // first list row
+                    homeCount = App.Get<TextBox[]>(f, "dispNumBox")[0].Text;
+                    App.Get<TextBox>(f, "textKey1").Text = "hello";
+                    App.Get<NumericUpDown[]>(f, "readNumBox")[0].Value = 33;             // home read count
+                    App.Get<CheckBox>(f, "checkAutoRead").Checked = true;
+                    App.Get<NumericUpDown>(f, "numDispMax").Value = 120;
+                    App.Get<ComboBox>(f, "comboNumClickCol").SelectedIndex = 1;
+                    App.Invoke(f, "numBox_Click", App.Get<TextBox[]>(f, "dispNumBox")[2], EventArgs.Empty); // direct -> column 1
+                    App.Yes(f);
+                });
+                Click(app, "button93_Click");
+                Assert.Equal("friends", caption);
+                Assert.Equal("5", homeCount);
+                Assert.Equal(2, app.Control<ComboBox>("comboBox4").SelectedIndex);
+                Assert.Equal("see you tomorrow", Text(app, "richTextBox23"));
+                Assert.True(App.Pump(() => 0 < app.Obj(3).tweets.Count));             // keyword 1 searched
+                Assert.Equal(new[] { "200001" }, app.Obj(3).tweets.Select(t => t.id));
+                Assert.Equal("hello", Settings.Default.srchKey1);
+                Assert.Equal(33, app.Obj(7).readNext);
+                Assert.Equal(1, Settings.Default.autoRead);
+                Assert.Equal(120, Settings.Default.maxDispNum);
+            }
+        }
+
+        [Fact]
+        public void ExtractionByScreenNameShowsMatchesInChosenColumn()
+        {
+            using (var app = new App())
+            {
+                App.Answer(f =>
+                {
+                    App.Get<ComboBox>(f, "comboExtrac").SelectedIndex = 0;              // home
+                    App.Get<TextBox>(f, "textExtrac").Text = "taro";
+                    App.Get<RadioButton>(f, "radioExtracLive").Checked = true;
+                    App.Get<CheckBox>(f, "checkSrchText").Checked = false;              // "@taro morning" must not match
+                    App.Get<CheckBox>(f, "checkSrchName").Checked = true;
+                    App.Get<ComboBox>(f, "comboExtracCol").SelectedIndex = 2;
+                    App.Yes(f);
+                });
+                Click(app, "button93_Click");
+                Assert.Equal(new[] { "200005", "200001" }, app.Obj(17).tweets.Select(t => t.id));
+                Assert.Equal(8, app.Control<ComboBox>("comboBox5").SelectedIndex);
+                Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox57"));
+                Assert.Equal("hello world", Text(app, "richTextBox60"));
+                Assert.False(app.Control<Panel>("panel22").Visible);
+            }
+        }
+
+        [Fact]
+        public void DateTimeJumpShowsFirstPostOfThatDateOnTop()
+        {
+            using (var app = new App())
+            {
+                Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox2"));
+                App.Answer(f =>
+                {
+                    App.Get<TextBox>(f, "textDateTime").Text = Local(11, 10, "d");    // the date of "secret note"
+                    App.Get<ComboBox>(f, "comboDateTimeCol").SelectedIndex = 0;
+                    App.Yes(f);
+                });
+                Click(app, "button93_Click");
+                Assert.Equal("secret note #memo", Text(app, "richTextBox2"));
+                Assert.Equal("@taro morning", Text(app, "richTextBox5"));
+                Assert.Equal(2, app.Obj(7).topIdx);
+            }
+        }
+
+        [Fact]
+        public void SaveLoadAfterBackupAndMergeTimelines()
+        {
+            using (var app = new App())
+            {
+                string file = Path.Combine(Path.GetTempPath(), "wfa1-save-" + Guid.NewGuid().ToString("N") + ".xml");
+                app.Control<SaveFileDialog>("saveFileDialog1").FileName = file;
+                App.Answer(App.Yes, App.Yes);
+                Click(app, "button129_Click");
+                Assert.Contains("see you tomorrow", File.ReadAllText(file));
+                app.Control<TextBox>("textBox2").Text = "after the save";
+                Click(app, "button16_Click");
+                Click(app, "button96_Click", app.Control<Button>("button96"));
+                Assert.True(App.Pump(() => 6 == app.Obj(7).tweets.Count));
+                OpenFileDialog open = App.Get<OpenFileDialog>(app.Form, "openFileDialog1");
+                open.FileName = file;
+                App.Answer(App.Yes, App.Yes);
+                Click(app, "button130_Click");
+                Assert.Equal(5, app.Obj(7).tweets.Count);
+                Assert.Equal("5", app.Control<TextBox>("textBox9").Text);
+                string backup = Path.GetFullPath("chinatter$$$.log");
+                Assert.Contains("after the save", File.ReadAllText(backup));
+                open.FileName = backup;
+                App.Answer(App.Yes, App.Yes);
+                Click(app, "button131_Click");
+                Assert.Equal("after the save", app.Obj(7).tweets[0].text);
+                Assert.Equal("6", app.Control<TextBox>("textBox9").Text);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TimerShowsRemainingApiCountAndResetTime()
+        {
+            using (var app = new App())
+            {
+                App.Settle();
+                TextBox status = app.Control<TextBox>("textBox15");
+                status.Text = "";
+                Click(app, "mentTimer_Tick");                  // auto read off: nothing read
+                Assert.Equal("", status.Text);
+                Settings.Default.autoRead = 1;
+                Click(app, "mentTimer_Tick");
+                var xd = new XmlDocument();
+                xd.LoadXml(app.Fetch("http://twitter.com/account/rate_limit_status.xml"));
+                string hits = xd.SelectSingleNode("//remaining-hits").InnerText;
+                DateTime reset = DateTimeOffset.Parse(xd.SelectSingleNode("//reset-time").InnerText).LocalDateTime;
+                Assert.NotEqual("150", hits);
+                Assert.Equal("残" + hits + "API→" + reset.ToString("t"), status.Text);
+            }
+        }
+
+        [Fact]
+        public void PostsOverMaxDispNumMoveToDeletedListWhichIsKeptUnderMaxDelNum()
+        {
+            using (var app = new App())
+            {
+                Settings.Default.maxDispNum = 3;
+                Settings.Default.maxDelNum = 0;
+                Click(app, "button96_Click", app.Control<Button>("button96"));        // update column 0 (home)
+                Assert.True(App.Pump(() => 3 == app.Obj(7).tweets.Count));
+                Assert.Equal(new[] { "200002", "200001" }, app.Obj(7).delTweets.Select(t => t.id));
+                Assert.Equal("2", app.Control<TextBox>("textBox10").Text);
+                app.Control<TextBox>("textBox2").Text = "one more";
+                Click(app, "button16_Click");
+                Click(app, "button96_Click", app.Control<Button>("button96"));
+                Assert.True(App.Pump(() => "one more" == app.Obj(7).tweets[0].text));
+                Assert.Equal(new[] { "200003" }, app.Obj(7).delTweets.Select(t => t.id));   // the older two dropped
+                Assert.Equal(new[] { "3", "1" }, new[] { app.Control<TextBox>("textBox9").Text, app.Control<TextBox>("textBox10").Text });
+            }
+        }
+
+        [Fact]
+        public void RightClickCopiesSelection_NonWebLinkNotOpened_ClosingAsks()
+        {
+            using (var app = new App())
+            {
+                RichTextBox text = app.Control<RichTextBox>("richTextBox2");      // "link http://bit.ly/xY12 #news"
+                text.Select(5, 18);
+                app.Call("richTextBox1_MouseDown", text, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Equal("http://bit.ly/xY12", Clipboard.GetText());
+                TextBox post = app.Control<TextBox>("textBox2");
+                post.Text = "copy me please";
+                post.Select(5, 2);
+                app.Call("textBox2_MouseDown", post, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Equal("me", Clipboard.GetText());
+                // Only http(s) links go to the browser (an http link is not clicked here: it would start one).
+                app.Call("richTextBox2_LinkClicked", text, new LinkClickedEventArgs("file:///nonexistent-wfa1-link"));
+                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                App.Answer(App.No);
+                app.Call("Form1_FormClosing", app.Form, closing);
+                Assert.True(closing.Cancel);
+            }
+        }
+
+        [Fact]
+        public void CopyDataMessageIsShownInItsTimeline()
+        {
+            using (var app = new App())
+            {
+                Assert.True(App.Pump(() => 0 < app.Obj(0).tweets.Count));      // mentions, shown in column 1
+                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><statuses type=\"array\"><status>" +
+                    "<created_at>Mon Dec 14 09:00:00 +0000 2026</created_at><id>200100</id><text>@hanako handed over</text>" +
+                    "<source>web</source><truncated>false</truncated><favorited>false</favorited><in_reply_to_status_id />" +
+                    "<user><id>1005</id><name>Alice</name><screen_name>alice</screen_name><protected>false</protected>" +
+                    "<profile_image_url>http://icons.example.com/1005/alice_normal.png</profile_image_url></user></status></statuses>";
+                var cds = new Form1.COPYDATASTRUCT { dwData = 0, cbData = xml.Length + 1, lpData = xml };
+                IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Form1.COPYDATASTRUCT)));
+                Marshal.StructureToPtr(cds, ptr, false);
+                var args = new object[] { Message.Create(app.Form.Handle, Form1.WM_COPYDATA, IntPtr.Zero, ptr) };
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, args);
+                Marshal.DestroyStructure(ptr, typeof(Form1.COPYDATASTRUCT));
+                Marshal.FreeHGlobal(ptr);
+                Assert.Equal("200100", app.Obj(0).tweets[0].id);
+                Assert.Equal("@hanako handed over", Text(app, "richTextBox23"));
+                Assert.StartsWith("alice Alice", Text(app, "richTextBox24"));
+                Assert.Equal("2", app.Control<TextBox>("textBox11").Text);
+            }
+        }
+    }
+}
