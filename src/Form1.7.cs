@@ -82,10 +82,11 @@ namespace WindowsFormsApplication1
         {
             if (1 != onHomeLoad) return;
             // Mono's RichTextBox loses its colours when its window is made while its row is
-            // hidden, so the post boxes' windows are made here
+            // hidden, so the author and post boxes' windows are made here (a reply box made here
+            // is not painted when it is shown later)
             foreach (DispObj obj in dispObj)
             {
-                foreach (List<RichTextBox> boxes in new[] { obj.authorBox, obj.textBox, obj.replyTextBox })
+                foreach (List<RichTextBox> boxes in new[] { obj.authorBox, obj.textBox })
                 {
                     foreach (RichTextBox box in boxes) { IntPtr handle = box.Handle; }
                 }
