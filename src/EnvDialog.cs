@@ -17,7 +17,6 @@ namespace WindowsFormsApplication1
         private int cliName, delSameTweet, dispThumb, dispReply, dispColOnNumClick, extracType;
         private int extracComboIdx;
         private int oauthError = 0;
-        private DispNumParam numParam = new DispNumParam();
 
         // Extraction match-in, result column and date/time jump have no setters in Form1, so the
         // dialog keeps their values itself: Cancel puts back the ones in effect before the open.
@@ -187,24 +186,15 @@ namespace WindowsFormsApplication1
         {
             for (int i = 0; i < RowNum; i++)
             {
-                numParam.dispNum[i] = p.dispNum[i];
-                numParam.delNum[i] = p.delNum[i];
                 dispNumBox[i].Text = p.dispNum[i].ToString();
                 delNumBox[i].Text = p.delNum[i].ToString();
-                if (0 != flag)
-                {
-                    numParam.readNext[i] = p.readNext[i];
-                    SetNum(readNumBox[i], p.readNext[i]);
-                }
+                if (0 != flag) SetNum(readNumBox[i], p.readNext[i]);
             }
         }
 
         public DispNumParam GetNumber()
         {
             DispNumParam p = new DispNumParam();
-            numParam.dispNum.CopyTo(p.dispNum, 0);
-            numParam.delNum.CopyTo(p.delNum, 0);
-            numParam.readNext.CopyTo(p.readNext, 0);
             for (int i = 0; i < RowNum; i++)
             {
                 p.readNext[i] = GetNum(readNumBox[i]);

@@ -101,10 +101,7 @@ namespace WindowsFormsApplication1
             srchString[1] = Properties.Settings.Default.srchKey2;
             srchString[2] = Properties.Settings.Default.srchFrom;
             srchString[3] = Properties.Settings.Default.srchTo;
-            for (int i = 0; i < srchString.Length; i++)
-            {
-                if (0 != srchString[i].Length) ReadSrchData(i, srchString[i]);
-            }
+            ReadAllSrchData();
             ReadHomeData(0);
             ReadMentionsData();
             ReadDirectData();
@@ -113,6 +110,15 @@ namespace WindowsFormsApplication1
             mentTimer.Start();
             readTimer.Start();
             onHomeLoad = 0;
+        }
+
+        // キーワードの入っている検索をすべて読む
+        private void ReadAllSrchData()
+        {
+            for (int i = 0; i < srchString.Length; i++)
+            {
+                if (0 != srchString[i].Length) ReadSrchData(i, srchString[i]);
+            }
         }
 
         // 保存された選択位置が項目数を超えていたら先頭にする
@@ -135,10 +141,7 @@ namespace WindowsFormsApplication1
             ReadMentionsData();
             ReadDirectData();
             ReadFavoriteData();
-            for (int i = 0; i < srchString.Length; i++)
-            {
-                if (0 != srchString[i].Length) ReadSrchData(i, srchString[i]);
-            }
+            ReadAllSrchData();
         }
 
         /// <summary>

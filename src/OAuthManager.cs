@@ -199,8 +199,6 @@ namespace WindowsFormsApplication1
                 string body;
                 try { body = read(); }
                 catch { body = ""; }
-                // コンストラクタから呼ばれたときはウィンドウができるまで待つ
-                while (!form.IsHandleCreated && !form.IsDisposed) Thread.Sleep(100);
                 try { form.BeginInvoke((MethodInvoker)(() => HandOver(form, mode, body))); }
                 catch (InvalidOperationException) { }   // フォームが閉じられた
             });
