@@ -152,6 +152,15 @@ namespace WindowsFormsApplication1.Tests
             return null == post ? wc.DownloadString(url) : wc.UploadString(url, post);
         }
 
+        /// <summary>Colour (ARGB) of the first occurrence of token in the box.</summary>
+        public static int ColourOf(RichTextBox box, string token)
+        {
+            int at = box.Text.IndexOf(token, StringComparison.Ordinal);
+            Xunit.Assert.True(0 <= at, token + " not shown in: " + box.Text);
+            box.Select(at, token.Length);
+            return box.SelectionColor.ToArgb();
+        }
+
         public static T Get<T>(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)

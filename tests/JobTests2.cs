@@ -21,14 +21,6 @@ namespace WindowsFormsApplication1.Tests
 
         static void Click(App app, string handler, object sender = null) { app.Call(handler, sender, EventArgs.Empty); }
 
-        /// <summary>Colour (ARGB) of the first character of what in the box.</summary>
-        static int ColourOf(App app, string box, string what)
-        {
-            RichTextBox b = app.Control<RichTextBox>(box);
-            b.Select(b.Text.IndexOf(what), 1);
-            return b.SelectionColor.ToArgb();
-        }
-
         static string Local(int day, int hour, string format = null)
         {
             return new DateTime(2026, 12, day, hour, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(format);
@@ -96,13 +88,13 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal("http://icons.example.com/1002/taro_normal.png", app.Control<PictureBox>("pictureBox11").ImageLocation);
                 Assert.True(app.Control<RichTextBox>("richTextBox10").Visible);
                 // colours as first shown
-                Assert.Equal(Color.Green.ToArgb(), ColourOf(app, "richTextBox2", "QT"));
-                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox2", "@alice"));
-                Assert.Equal(Color.Black.ToArgb(), ColourOf(app, "richTextBox2", "& sunny"));
-                Assert.Equal(Color.Blue.ToArgb(), ColourOf(app, "richTextBox1", Local(13, 12)));
-                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox5", "http://www.flickr"));
-                Assert.Equal(Color.Red.ToArgb(), ColourOf(app, "richTextBox8", "#news"));
-                Assert.Equal(Color.Orange.ToArgb(), ColourOf(app, "richTextBox12", "ちなったー"));
+                Assert.Equal(Color.Green.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox2"), "QT"));
+                Assert.Equal(Color.Red.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox2"), "@alice"));
+                Assert.Equal(Color.Black.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox2"), "& sunny"));
+                Assert.Equal(Color.Blue.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox1"), Local(13, 12)));
+                Assert.Equal(Color.Red.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox5"), "http://www.flickr"));
+                Assert.Equal(Color.Red.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox8"), "#news"));
+                Assert.Equal(Color.Orange.ToArgb(), App.ColourOf(app.Control<RichTextBox>("richTextBox12"), "ちなったー"));
             }
         }
 

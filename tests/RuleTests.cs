@@ -62,15 +62,6 @@ namespace WindowsFormsApplication1.Tests
             return app;
         }
 
-        /// <summary>Colour (ARGB) of the first occurrence of token.</summary>
-        static int ColourOf(RichTextBox box, string token)
-        {
-            int at = box.Text.IndexOf(token, StringComparison.Ordinal);
-            Assert.True(0 <= at, token + " not shown in: " + box.Text);
-            box.Select(at, token.Length);
-            return box.SelectionColor.ToArgb();
-        }
-
         static readonly int Red = Color.Red.ToArgb(), Black = Color.Black.ToArgb(), Green = Color.Green.ToArgb(), Blue = Color.Blue.ToArgb();
 
         [Fact]
@@ -88,28 +79,28 @@ namespace WindowsFormsApplication1.Tests
 
                 RichTextBox b = show("#first @taro: see http://twitpic.com/abc123 and #tag RT @yuki QT x");
                 Assert.Equal("#first @taro: see http://twitpic.com/abc123 and #tag RT @yuki QT x", b.Text);
-                Assert.Equal(Red, ColourOf(b, "#first")); // '#' at the very start is a tag
-                Assert.Equal(Red, ColourOf(b, "@taro:"));
-                Assert.Equal(Black, ColourOf(b, " see "));
-                Assert.Equal(Red, ColourOf(b, "http://twitpic.com/abc123"));
-                Assert.Equal(Black, ColourOf(b, " and "));
-                Assert.Equal(Red, ColourOf(b, "#tag"));
-                Assert.Equal(Green, ColourOf(b, "RT"));
+                Assert.Equal(Red, App.ColourOf(b, "#first")); // '#' at the very start is a tag
+                Assert.Equal(Red, App.ColourOf(b, "@taro:"));
+                Assert.Equal(Black, App.ColourOf(b, " see "));
+                Assert.Equal(Red, App.ColourOf(b, "http://twitpic.com/abc123"));
+                Assert.Equal(Black, App.ColourOf(b, " and "));
+                Assert.Equal(Red, App.ColourOf(b, "#tag"));
+                Assert.Equal(Green, App.ColourOf(b, "RT"));
                 Assert.True(b.SelectionFont.Bold);
-                Assert.Equal(Red, ColourOf(b, "@yuki"));
-                Assert.Equal(Green, ColourOf(b, "QT"));
+                Assert.Equal(Red, App.ColourOf(b, "@yuki"));
+                Assert.Equal(Green, App.ColourOf(b, "QT"));
                 Assert.Equal("http://twitpic.com/abc123", b.Tag);
 
                 b = show("1 &lt; 2 &amp;&amp; 3 &gt; 0 &quot;ok&quot;&nbsp;&copy; me");
                 Assert.Equal("1 < 2 && 3 > 0 \"ok\" @ me", b.Text);
-                Assert.Equal(Black, ColourOf(b, "<"));
-                Assert.Equal(Black, ColourOf(b, ">"));
-                Assert.Equal(Blue, ColourOf(b, "@")); // &copy; is shown blue
+                Assert.Equal(Black, App.ColourOf(b, "<"));
+                Assert.Equal(Black, App.ColourOf(b, ">"));
+                Assert.Equal(Blue, App.ColourOf(b, "@")); // &copy; is shown blue
                 Assert.Null(b.Tag);
 
                 b = show("hello world");
                 Assert.Equal("hello world", b.Text);
-                Assert.Equal(Black, ColourOf(b, "hello world"));
+                Assert.Equal(Black, App.ColourOf(b, "hello world"));
                 Assert.Null(b.Tag);
 
                 Assert.Null(show("see http://example.com/page").Tag); // a link, but no photo
