@@ -27,6 +27,9 @@ namespace WindowsFormsApplication1.Tests
         /// <summary>The last "PIN: n" the stand-in printed (at each request_token).</summary>
         public volatile string Pin;
         static readonly List<System.Windows.Forms.Timer> answering = new List<System.Windows.Forms.Timer>();
+        /// <summary>Exceptions of the form's handlers and dialogs that no step answered.</summary>
+        static readonly List<string> faults = new List<string>();
+        readonly System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 1000 };
 
         static App()
         {
@@ -36,6 +39,9 @@ namespace WindowsFormsApplication1.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             Directory.SetCurrentDirectory(dir);
+            // Mono shows an unhandled exception of a handler in a dialog, which would wait for a
+            // user for ever: the test fails with it instead.
+            Application.ThreadException += (s, e) => faults.Add(e.Exception.ToString());
         }
 
         public App(bool showForm = true, string data = "tests/data.json")
@@ -55,6 +61,21 @@ namespace WindowsFormsApplication1.Tests
             }) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
             ResetSettings();
+            var openSince = new Dictionary<Form, int>();
+            guard.Tick += (s, e) =>
+            {
+                var open = new List<Form>();
+                foreach (Form f in Application.OpenForms) if (f.Modal) open.Add(f);
+                foreach (Form f in open)
+                {
+                    int n;
+                    openSince[f] = n = openSince.TryGetValue(f, out n) ? n + 1 : 1;
+                    if (30 > n) continue;
+                    faults.Add("dialog left unanswered: " + f.Text);
+                    f.Close();
+                }
+            };
+            guard.Start();
             if (showForm)
             {
                 Form = new Form1();
@@ -88,10 +109,19 @@ namespace WindowsFormsApplication1.Tests
             while (sw.ElapsedMilliseconds < ms)
             {
                 Application.DoEvents();
+                ThrowFaults();
                 if (until()) return true;
                 Thread.Sleep(20);
             }
             return until();
+        }
+
+        static void ThrowFaults()
+        {
+            if (0 == faults.Count) return;
+            string all = string.Join("\n", faults);
+            faults.Clear();
+            throw new Xunit.Sdk.XunitException(all);
         }
 
         /// <summary>Lets the answers of reads already started arrive.</summary>
@@ -194,9 +224,11 @@ namespace WindowsFormsApplication1.Tests
             // dialogs of later tests.
             foreach (var t in answering) t.Dispose();
             answering.Clear();
+            guard.Dispose();
             if (null != Form) Form.Dispose();
             try { Server.Kill(); } catch { }
             Server.Dispose();
+            ThrowFaults();
         }
     }
 }
