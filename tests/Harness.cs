@@ -64,9 +64,7 @@ namespace WindowsFormsApplication1.Tests
             var openSince = new Dictionary<Form, int>();
             guard.Tick += (s, e) =>
             {
-                var open = new List<Form>();
-                foreach (Form f in Application.OpenForms) if (f.Modal) open.Add(f);
-                foreach (Form f in open)
+                foreach (Form f in OpenDialogs())
                 {
                     int n;
                     openSince[f] = n = openSince.TryGetValue(f, out n) ? n + 1 : 1;
@@ -158,15 +156,21 @@ namespace WindowsFormsApplication1.Tests
             answering.Add(timer);
             timer.Tick += (s, e) =>
             {
-                var open = new List<Form>();
-                foreach (Form f in Application.OpenForms) open.Add(f);
-                foreach (Form f in open)
+                foreach (Form f in OpenDialogs())
                 {
-                    if (f.Modal && 0 < queue.Count) queue.Dequeue()(f);
+                    if (0 < queue.Count) queue.Dequeue()(f);
                 }
                 if (0 == queue.Count) timer.Dispose();
             };
             timer.Start();
+        }
+
+        /// <summary>The modal forms open now (a copy, since a step closes them).</summary>
+        static List<Form> OpenDialogs()
+        {
+            var open = new List<Form>();
+            foreach (Form f in Application.OpenForms) if (f.Modal) open.Add(f);
+            return open;
         }
 
         /// <summary>
