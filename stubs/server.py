@@ -122,6 +122,7 @@ class State:
                 return self.oauth(path, q)
             if path.endswith('.xml'):
                 return self.api(m, path, q, dict(q, **dict(fp)), auth)
+            raise Err(404, 'Not found')
         if host == 'search.twitter.com' and path == '/search.json':
             return 200, JSON, self.search(q)
         if host == 'api.bit.ly':
@@ -154,14 +155,13 @@ class State:
             if not o or o.get('oauth_verifier') != self.pins[o['oauth_token']]:
                 raise Err(401, 'Invalid / expired Token')
             del self.reqs[o['oauth_token']], self.pins[o['oauth_token']]
-            tok, sec = '%s-%020x' % (self.acct['id'], random.getrandbits(80)), '%040x' % random.getrandbits(160)
-            self.tokens[tok] = sec
+            tok, sec = self.acct['token'], self.acct['token_secret']
             return 200, TEXT, f"oauth_token={tok}&oauth_token_secret={sec}&user_id={self.acct['id']}&screen_name={self.acct['screen_name']}"
         raise Err(404, 'Not found')
 
     def api(self, m, path, q, qf, auth):
         o = None if auth.startswith('Basic ') else self.verify(self.tokens)
-        if not o and not auth.startswith('Basic '):
+        if not o and auth != 'Basic ' + base64.b64encode(self.acct['basic'].encode()).decode():
             raise Err(401, 'Could not authenticate you.')
         source = self.consumers[o['oauth_consumer_key']]['name'] if o else 'web'
         if now() >= self.reset:

@@ -181,7 +181,7 @@ namespace WindowsFormsApplication1.Tests
         {
             var wc = new WebClient();
             wc.Encoding = System.Text.Encoding.UTF8;
-            wc.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("hanako:x"));
+            wc.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("YOUR_AUTH_TOKEN:YOUR_AUTH_SECRET"));
             if (null != post) wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
             return null == post ? wc.DownloadString(url) : wc.UploadString(url, post);
         }

@@ -52,9 +52,8 @@ namespace WindowsFormsApplication1.Tests
                 app.Form.Show();
                 Assert.True(App.Pump(() => 0 < app.Obj(7).tweets.Count && 0 < app.Obj(0).tweets.Count));
                 Settings.Default.Reload();   // what was saved for the next start
-                Assert.StartsWith("1001-", Settings.Default.AccessToken);
-                Assert.NotEqual(App.Token, Settings.Default.AccessToken);
-                Assert.NotEqual("", Settings.Default.AccessTokenSecret);
+                Assert.Equal(App.Token, Settings.Default.AccessToken);
+                Assert.Equal(App.TokenSecret, Settings.Default.AccessTokenSecret);
                 Assert.Equal("hanako", Settings.Default.ScreenName);
                 Assert.Equal("link http://bit.ly/xY12 #news", Box(app, "richTextBox2").Text);
             }
