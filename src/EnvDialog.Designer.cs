@@ -51,6 +51,8 @@ namespace WindowsFormsApplication1
             this.comboExtracCol = AddCombo(this.groupExtrac, "表示列", 80, 122, 80, colNames);
             this.textDateTime = AddText(this.groupDateTime, "日時", 18);
             this.comboDateTimeCol = AddCombo(this.groupDateTime, "表示列", 80, 44, 80, colNames);
+            this.checkSrchText.Checked = true;
+            this.comboExtracCol.SelectedIndex = this.comboDateTimeCol.SelectedIndex = 0;
             this.checkReadReply = AddCheck(this.groupSetting, "返信先を読込時に読む", 10, 18, 240);
             this.checkReadReplyInDisp = AddCheck(this.groupSetting, "返信先を表示時に読む", 10, 40, 240);
             this.checkDispReply = AddCheck(this.groupSetting, "返信先を表示する", 10, 62, 240);

@@ -196,6 +196,7 @@ namespace WindowsFormsApplication1
                 // failed read leaves the screen as it is.
                 CheckOverflowTweet((int)OBJ_TYPE.FAVORITE);
                 DispFavo(dispCheck, maxTop);
+                RedrawAllColumn();
 
                 GetNumber(0);           // カラム数をサーチ
                 envDlg.SetNumber(0, dispNumParam);

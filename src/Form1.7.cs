@@ -101,20 +101,21 @@ namespace WindowsFormsApplication1
             srchString[1] = Properties.Settings.Default.srchKey2;
             srchString[2] = Properties.Settings.Default.srchFrom;
             srchString[3] = Properties.Settings.Default.srchTo;
-            ReadAllSrchData();
-            ReadHomeData(0);
-            ReadMentionsData();
-            ReadDirectData();
-            ReadFavoriteData();
+            ReadAllData();
             ReadRestApiNum();
             mentTimer.Start();
             readTimer.Start();
             onHomeLoad = 0;
         }
 
-        // キーワードの入っている検索をすべて読む
-        private void ReadAllSrchData()
+        // 全タイムライン(ホーム、リスト、返信、ダイレクト、お気に入り、キーワードの入っている検索)を読む
+        private void ReadAllData()
         {
+            ReadHomeData(0);
+            for (int listIdx = 1; listIdx <= comboBox2.Items.Count - 11; listIdx++) ReadHomeData(listIdx);
+            ReadMentionsData();
+            ReadDirectData();
+            ReadFavoriteData();
             for (int i = 0; i < srchString.Length; i++)
             {
                 if (0 != srchString[i].Length) ReadSrchData(i, srchString[i]);
@@ -135,13 +136,7 @@ namespace WindowsFormsApplication1
                 for (int col = 0; col < 3; col++) ReadDataInColumn(col, false);
                 return;
             }
-            // 全タイムライン
-            ReadHomeData(0);
-            for (int listIdx = 1; listIdx <= comboBox2.Items.Count - 11; listIdx++) ReadHomeData(listIdx);
-            ReadMentionsData();
-            ReadDirectData();
-            ReadFavoriteData();
-            ReadAllSrchData();
+            ReadAllData();
         }
 
         /// <summary>
@@ -239,7 +234,9 @@ namespace WindowsFormsApplication1
         {
             Tweet tweet;
             if (false == GetRowTweet(sender, out tweet)) return;
-            textBox2.Text = "RT @" + tweet.user.scr_name + ": " + tweet.text;
+            // 公式RTの行は本文が空で、元の投稿はreplyにある
+            if ("" == tweet.text) textBox2.Text = "RT @" + tweet.reply.screen_name + ": " + tweet.reply.text;
+            else textBox2.Text = "RT @" + tweet.user.scr_name + ": " + tweet.text;
             textBox2.Focus();
         }
 

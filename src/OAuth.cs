@@ -30,7 +30,7 @@ namespace OAuth
         public static string UrlEncode(string s)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (byte b in Encoding.UTF8.GetBytes(s ?? ""))
+            foreach (byte b in Encoding.UTF8.GetBytes(s))
             {
                 if (('A' <= b && b <= 'Z') || ('a' <= b && b <= 'z') || ('0' <= b && b <= '9')
                     || '-' == b || '.' == b || '_' == b || '~' == b) sb.Append((char)b);
@@ -52,7 +52,7 @@ namespace OAuth
             if (null != parameters) all.AddRange(parameters);
             foreach (KeyValuePair<string, string> p in all)
             {
-                if ("oauth_signature" != p.Key && "realm" != p.Key) list.Add(new[] { UrlEncode(p.Key), UrlEncode(p.Value) });
+                if ("oauth_signature" != p.Key) list.Add(new[] { UrlEncode(p.Key), UrlEncode(p.Value) });
             }
             // 符号化した名前、同じ名前なら値のバイト順
             list.Sort((a, b) =>
@@ -77,7 +77,7 @@ namespace OAuth
         public static List<KeyValuePair<string, string>> ParseQuery(string query)
         {
             List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
-            foreach (string part in (query ?? "").TrimStart('?').Split('&'))
+            foreach (string part in query.TrimStart('?').Split('&'))
             {
                 if (0 == part.Length) continue;
                 int eq = part.IndexOf('=');

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -24,10 +23,7 @@ namespace WindowsFormsApplication1
 
         public AuthInfo auth = new AuthInfo();
 
-        /// <summary>
-        /// Uses the saved tokens, or asks the PIN and saves them. False on cancel, an empty PIN or
-        /// a failed request.
-        /// </summary>
+        // Uses the saved tokens, or asks the PIN and saves them; false on cancel or a failed request
         public bool Start(Form1 form)
         {
             Properties.Settings st = Properties.Settings.Default;
@@ -40,8 +36,8 @@ namespace WindowsFormsApplication1
             {
                 auth.Token = st.AccessToken;
                 auth.TokenSecret = st.AccessTokenSecret;
-                auth.UserId = st.UserId ?? "";
-                auth.ScreenName = st.ScreenName ?? "";
+                auth.UserId = st.UserId;
+                auth.ScreenName = st.ScreenName;
                 return true;
             }
             try
@@ -56,9 +52,8 @@ namespace WindowsFormsApplication1
                 using (PasswdDlg dlg = new PasswdDlg())
                 {
                     if (DialogResult.OK != dlg.ShowDialog()) return false;
-                    pin = (dlg.GetInput() ?? "").Trim();
+                    pin = dlg.GetInput();
                 }
-                if (0 == pin.Length) return false;
 
                 // PIN をアクセストークンに交換（リクエストトークンで署名）
                 auth.Token = res["oauth_token"];
@@ -66,8 +61,8 @@ namespace WindowsFormsApplication1
                 res = TokenRequest("http://twitter.com/oauth/access_token", "oauth_verifier", pin);
                 auth.Token = st.AccessToken = res["oauth_token"];
                 auth.TokenSecret = st.AccessTokenSecret = res["oauth_token_secret"];
-                auth.UserId = st.UserId = res.ContainsKey("user_id") ? res["user_id"] : "";
-                auth.ScreenName = st.ScreenName = res.ContainsKey("screen_name") ? res["screen_name"] : "";
+                auth.UserId = st.UserId = res["user_id"];
+                auth.ScreenName = st.ScreenName = res["screen_name"];
                 st.Save();
                 return true;
             }
@@ -104,7 +99,7 @@ namespace WindowsFormsApplication1
         public void SearchAsyncTweet(string url, string query, int count, int mode, Form1 form)
         {
             string u = url + "?q=" + OAuthSigner.UrlEncode(query) + "&rpp=" + count;
-            RunAsync(mode, form, () => Send(Create(u)));
+            RunAsync(mode, form, () => Send((HttpWebRequest)WebRequest.Create(u)));
         }
 
         /// <summary>
@@ -145,7 +140,6 @@ namespace WindowsFormsApplication1
             Dictionary<string, string> dic = new Dictionary<string, string>();
             string body = Request("POST", url, null, new[] { new KeyValuePair<string, string>(name, value) });
             foreach (KeyValuePair<string, string> p in OAuthSigner.ParseQuery(body.Trim())) dic[p.Key] = p.Value;
-            if (!dic.ContainsKey("oauth_token") || !dic.ContainsKey("oauth_token_secret")) throw new WebException(url);
             return dic;
         }
 
@@ -155,7 +149,7 @@ namespace WindowsFormsApplication1
         private string Request(string method, string url, List<KeyValuePair<string, string>> form,
             IEnumerable<KeyValuePair<string, string>> extra)
         {
-            HttpWebRequest req = Create(url);
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
             req.Method = method;
             req.Headers[HttpRequestHeader.Authorization] = OAuthSigner.CreateHeader(method, url, form, auth, extra);
             if ("POST" == method)
@@ -169,14 +163,6 @@ namespace WindowsFormsApplication1
                 using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
             }
             return Send(req);
-        }
-
-        // Mono は要求開始後の Timeout 設定を拒むので作成時に設定する
-        private static HttpWebRequest Create(string url)
-        {
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-            req.Timeout = req.ReadWriteTimeout = 20000;
-            return req;
         }
 
         private static string Send(HttpWebRequest req)
@@ -222,10 +208,6 @@ namespace WindowsFormsApplication1
             {
                 object[] args = { Message.Create(form.Handle, Form1.WM_COPYDATA, IntPtr.Zero, ptr) };
                 wndProc.Invoke(form, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
             }
             finally
             {

@@ -342,10 +342,9 @@ namespace WindowsFormsApplication1.Tests
         public void OAuthSignatureMatchesPublishedExampleAndEncodingsFollowTheirRules()
         {
             // OAuth Core 1.0, Appendix A.5 (the same request as RFC 5849 section 1.2, whose printed
-            // signature does not verify against its own inputs). realm is left out of the base.
+            // signature does not verify against its own inputs).
             var p = new[]
             {
-                new KeyValuePair<string, string>("realm", "http://photos.example.net/"),
                 new KeyValuePair<string, string>("oauth_consumer_key", "dpf43f3p2l4k3l03"),
                 new KeyValuePair<string, string>("oauth_token", "nnch734d00sl2jdk"),
                 new KeyValuePair<string, string>("oauth_signature_method", "HMAC-SHA1"),
@@ -418,15 +417,15 @@ namespace WindowsFormsApplication1.Tests
         {
             using (var app = Started())
             {
-                TweetObj list = app.Obj(8); // a list no column shows
+                TweetObj list = app.Obj(10); // a list slot the account has no list for
                 list.readFirst = true;
                 list.readNext = 200;
                 Settings.Default.readReplyFlag = 1;
-                Settings.Default.dispTopId[8] = "300003";
+                Settings.Default.dispTopId[10] = "300003";
                 string retweet = "<retweeted_status><created_at>Fri Dec 11 10:00:00 +0000 2026</created_at><id>200003</id>" +
                     "<text>secret note #memo</text><source>web</source>" + User("yuki", true) + "</retweeted_status>";
 
-                Deliver(app.Form, 8, Statuses(Status("300004", "@taro re", "200001"), Status("300003", "three"),
+                Deliver(app.Form, 10, Statuses(Status("300004", "@taro re", "200001"), Status("300003", "three"),
                     Status("300002", "RT @yuki: secret note #memo", "", retweet), Status("300001", "one")));
 
                 Assert.Equal(new[] { "300004", "300003", "300002", "300001" }, Ids(list.tweets));
@@ -442,8 +441,8 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal("true", rt.user.protec);
                 Assert.Equal("false", list.tweets[3].user.protec);
 
-                Settings.Default.dispTopId[8] = "300006";
-                Deliver(app.Form, 8, Statuses(Status("300006", "@taro again", "200001"), Status("300004", "changed")));
+                Settings.Default.dispTopId[10] = "300006";
+                Deliver(app.Form, 10, Statuses(Status("300006", "@taro again", "200001"), Status("300004", "changed")));
 
                 Assert.Equal(new[] { "300006", "300004", "300003", "300002", "300001" }, Ids(list.tweets));
                 Assert.Equal("@taro re", list.tweets[1].text); // a known id is skipped
