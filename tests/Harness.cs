@@ -74,12 +74,15 @@ namespace WindowsFormsApplication1.Tests
                 }
             };
             guard.Start();
-            if (showForm)
-            {
-                Form = new Form1();
-                Form.Show();
-                Pump(() => 0 == Get<int>(Form, "onHomeLoad") && 0 < Obj(7).tweets.Count);
-            }
+            if (showForm) Start();
+        }
+
+        /// <summary>Creates and shows Form1 as Program does, and waits for the home timeline.</summary>
+        public void Start()
+        {
+            Form = new Form1();
+            Form.Show();
+            Pump(() => 0 == Get<int>(Form, "onHomeLoad") && 0 < Obj(7).tweets.Count);
         }
 
         public static void ResetSettings()
@@ -143,6 +146,12 @@ namespace WindowsFormsApplication1.Tests
             return Invoke(Form, name, args);
         }
 
+        /// <summary>A tick of the form's timer, as its interval ending raises it.</summary>
+        public void Tick(string timer)
+        {
+            Invoke(Control<System.Windows.Forms.Timer>(timer), "OnTick", EventArgs.Empty);
+        }
+
         public static readonly Action<Form> Yes = f => f.AcceptButton.PerformClick();
         public static readonly Action<Form> No = f => f.CancelButton.PerformClick();
 
@@ -174,8 +183,8 @@ namespace WindowsFormsApplication1.Tests
         }
 
         /// <summary>
-        /// GET (or, with a form body, POST) through the stand-in as the account (Basic auth, which
-        /// it accepts).
+        /// GET (or, with a form body, POST) through the stand-in as the account (the data file's
+        /// Basic pair).
         /// </summary>
         public string Fetch(string url, string post = null)
         {

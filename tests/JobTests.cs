@@ -13,14 +13,16 @@ namespace WindowsFormsApplication1.Tests
         [Fact]
         public void StartShowsTimelinesInThreeColumns()
         {
-            using (var app = new App())
+            using (var app = new App(showForm: false))
             {
-                Assert.True(App.Pump(() => 0 < app.Obj(0).tweets.Count && 0 < app.Obj(1).tweets.Count));
+                Settings.Default.col3Sel = 12;                              // column 2: list "work"
+                app.Start();
+                Assert.True(App.Pump(() => 0 < app.Obj(0).tweets.Count && 0 < app.Obj(9).tweets.Count));
                 Assert.Equal("200005", app.Obj(7).tweets[0].id);
                 Assert.Equal("ﾀｲﾑﾗｲﾝ", app.Control<ComboBox>("comboBox2").Text);
-                Assert.Equal("link http://bit.ly/xY12 #news", app.Control<RichTextBox>("richTextBox2").Text);
-                Assert.Contains("taro", app.Control<RichTextBox>("richTextBox1").Text);
-                Assert.Contains("see you tomorrow", app.Control<RichTextBox>("richTextBox57").Text);
+                Assert.Equal("link http://bit.ly/xY12 #news", Box(app, "richTextBox2").Text);
+                Assert.Contains("taro", Box(app, "richTextBox1").Text);
+                Assert.Equal("@hanako look http://twitpic.com/abc123", Box(app, "richTextBox57").Text);
             }
         }
 
@@ -52,7 +54,7 @@ namespace WindowsFormsApplication1.Tests
                 app.Form.Show();
                 Assert.True(App.Pump(() => 0 < app.Obj(7).tweets.Count && 0 < app.Obj(0).tweets.Count));
                 Settings.Default.Reload();   // what was saved for the next start
-                Assert.Equal(App.Token, Settings.Default.AccessToken);
+                Assert.Equal(App.Token, Settings.Default.AccessToken);   // the data file's pair
                 Assert.Equal(App.TokenSecret, Settings.Default.AccessTokenSecret);
                 Assert.Equal("hanako", Settings.Default.ScreenName);
                 Assert.Equal("link http://bit.ly/xY12 #news", Box(app, "richTextBox2").Text);
@@ -82,7 +84,7 @@ namespace WindowsFormsApplication1.Tests
             {
                 Settings.Default.autoRead = 1;
                 app.Fetch("http://twitter.com/statuses/update.xml", "status=%40hanako+ping");
-                app.Call("readTimer_Tick", null, EventArgs.Empty);
+                app.Tick("readTimer");
                 Assert.True(App.Pump(() => "@hanako ping" == Box(app, "richTextBox23").Text));
                 Assert.Equal("@hanako look http://twitpic.com/abc123", Box(app, "richTextBox26").Text);
             }
@@ -97,7 +99,7 @@ namespace WindowsFormsApplication1.Tests
                 TweetObj dm = app.Obj(1);
                 dm.tweets.Clear(); dm.tweetHash.Clear(); dm.tweetDispHash.Clear();
                 Box(app, "richTextBox57").Clear();
-                app.Call("readTimer_Tick", null, EventArgs.Empty);
+                app.Tick("readTimer");
                 Assert.True(App.Pump(() => "see you tomorrow" == Box(app, "richTextBox57").Text));
                 Assert.Contains("taro", Box(app, "richTextBox58").Text);
                 Assert.Equal("1", app.Control<TextBox>("textBox13").Text);
@@ -116,6 +118,7 @@ namespace WindowsFormsApplication1.Tests
                 Assert.True(App.Pump(() => "link http://bit.ly/xY12 #news" == Box(app, "richTextBox23").Text));
                 Assert.Equal("hello world", Box(app, "richTextBox26").Text);
                 Assert.True(app.Control<CheckBox>("checkBox37").Checked);
+                Assert.True(app.Control<CheckBox>("checkBox28").Checked);  // home's 200005 in column 0 too
             }
         }
 
@@ -128,7 +131,7 @@ namespace WindowsFormsApplication1.Tests
                 var box = app.Control<TextBox>("textBox7");
                 app.Control<RadioButton>("radioButton6").Checked = true;
                 box.Text = "hello";
-                app.Call("textBox7_KeyPress", box, new KeyPressEventArgs('\r'));
+                App.Invoke(box, "OnKeyPress", new KeyPressEventArgs('\r'));
                 app.Control<RadioButton>("radioButton7").Checked = true;
                 box.Text = "morning";
                 app.Control<Button>("button83").PerformClick();
@@ -168,16 +171,15 @@ namespace WindowsFormsApplication1.Tests
         {
             using (var app = new App())
             {
-                App.Answer(f => f.Close());   // an error box fails the test rather than hanging it
                 var post = app.Control<TextBox>("textBox2");
-                app.Control<Button>("button19").PerformClick();             // reply to row 0: taro's 200005
-                Assert.Equal("@taro ", post.Text);
-                Assert.Equal("200005", app.Control<TextBox>("textBox6").Text);
+                app.Control<Button>("button28").PerformClick();             // reply to column 1's row 0: alice's 200004
+                Assert.Equal("@alice ", post.Text);
+                Assert.Equal("200004", app.Control<TextBox>("textBox6").Text);
                 post.Text += "nice";
                 app.Control<Button>("button16").PerformClick();
                 XElement s = Shown(app, "200006");
-                Assert.Equal("@taro nice", (string)s.Element("text"));
-                Assert.Equal("200005", (string)s.Element("in_reply_to_status_id"));
+                Assert.Equal("@alice nice", (string)s.Element("text"));
+                Assert.Equal("200004", (string)s.Element("in_reply_to_status_id"));
                 Assert.Contains("ちなったー", (string)s.Element("source"));
                 Assert.Equal("", post.Text + app.Control<TextBox>("textBox6").Text);
                 app.Control<RadioButton>("radioButton2").Checked = true;
@@ -193,13 +195,19 @@ namespace WindowsFormsApplication1.Tests
         {
             using (var app = new App())
             {
-                App.Answer(f => f.Close());   // an error box fails the test rather than hanging it
+                var post = app.Control<TextBox>("textBox2");
                 app.Control<Button>("button37").PerformClick();
-                Assert.Equal("RT @taro: link http://bit.ly/xY12 #news", app.Control<TextBox>("textBox2").Text);
+                Assert.Equal("RT @taro: link http://bit.ly/xY12 #news", post.Text);
                 app.Control<Button>("button99").PerformClick();
                 XElement s = XElement.Parse(app.Fetch("http://twitter.com/statuses/home_timeline.xml?count=1")).Element("status");
                 Assert.Equal("200005", (string)s.Element("retweeted_status")?.Element("id"));
                 Assert.Equal("hanako", (string)s.Element("user").Element("screen_name"));
+                app.Control<Button>("button96").PerformClick();
+                Assert.True(App.Pump(() => 6 == app.Obj(7).tweets.Count));
+                app.Control<Button>("button84").PerformClick();            // the retweet row on top
+                post.Text = "";
+                app.Control<Button>("button37").PerformClick();
+                Assert.Equal("RT @taro: link http://bit.ly/xY12 #news", post.Text);
             }
         }
 
@@ -209,12 +217,10 @@ namespace WindowsFormsApplication1.Tests
             using (var app = new App())
             {
                 CheckBox cb = app.Control<CheckBox>("checkBox28");          // column 0 row 0: 200005
-                cb.Checked = true;
-                app.Call("checkBox28_Click", cb, EventArgs.Empty);
+                App.Invoke(cb, "OnClick", EventArgs.Empty);
                 Assert.Equal("true", (string)Shown(app, "200005").Element("favorited"));
                 Assert.True(cb.Checked);
-                cb.Checked = false;
-                app.Call("checkBox28_Click", cb, EventArgs.Empty);
+                App.Invoke(cb, "OnClick", EventArgs.Empty);
                 Assert.Equal("false", (string)Shown(app, "200005").Element("favorited"));
                 Assert.False(cb.Checked);
             }

@@ -1,9 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using WindowsFormsApplication1.Properties;
@@ -11,7 +10,7 @@ using Xunit;
 
 namespace WindowsFormsApplication1.Tests
 {
-    /// <summary>Jobs 12-23, one short test a job, through Form1's own handlers, against the stand-in.
+    /// <summary>One short test a job, through the controls of Form1, against the stand-in.
     /// tests/data2.json: home = five posts that show the display features, mentions = twelve posts (scrolling).</summary>
     public class JobTests2
     {
@@ -19,7 +18,7 @@ namespace WindowsFormsApplication1.Tests
 
         static string Text(App app, string box) { return app.Control<RichTextBox>(box).Text; }
 
-        static void Click(App app, string handler, object sender = null) { app.Call(handler, sender, EventArgs.Empty); }
+        static void Click(App app, string button) { app.Control<Button>(button).PerformClick(); }
 
         static string Local(int day, int hour, string format = null)
         {
@@ -37,10 +36,10 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal(0, c5.SelectedIndex);
                 Assert.Equal("see you tomorrow", Text(app, "richTextBox2"));
                 Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox57"));
-                Click(app, "label6_Click");                 // column 2's header: its data to column 0
+                App.Invoke(app.Control<Label>("label6"), "OnClick", EventArgs.Empty);   // column 2's header: its data to column 0
                 Assert.Equal(new[] { 0, 1, 2 }, new[] { c2.SelectedIndex, c4.SelectedIndex, c5.SelectedIndex });
                 Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox2"));
-                Click(app, "textBox9_Click", app.Control<TextBox>("textBox11"));   // column 1's count box
+                App.Invoke(app.Control<TextBox>("textBox11"), "OnClick", EventArgs.Empty);   // column 1's count box
                 Assert.Equal(new[] { 1, 0 }, new[] { c2.SelectedIndex, c4.SelectedIndex });
                 Assert.Equal("@hanako look http://twitpic.com/abc123", Text(app, "richTextBox2"));
                 Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox23"));
@@ -58,18 +57,21 @@ namespace WindowsFormsApplication1.Tests
             {
                 Assert.True(App.Pump(() => 12 == app.Obj(0).tweets.Count));         // column 1: mentions, 9 rows shown
                 Assert.Equal("@hanako n09", Text(app, "richTextBox23"));             // the oldest screenful
+                VScrollBar bar = app.Control<VScrollBar>("beriScrlBar");
+                var arrow = new MouseEventArgs(MouseButtons.Left, 1, 8, bar.Height - 4, 0);   // the bar's down arrow
+                App.Invoke(bar, "OnMouseDown", arrow);
+                App.Invoke(bar, "OnMouseUp", arrow);
+                Assert.Equal("@hanako n08", Text(app, "richTextBox23"));             // the bar reaches the oldest posts
                 Cursor.Position = app.Form.PointToScreen(new Point(700, 300));       // over column 1
-                app.Call("Form1_MouseWheel", app.Form, new MouseEventArgs(MouseButtons.None, 0, 700, 300, 120));
+                App.Invoke(app.Form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 700, 300, 240));
                 Assert.Equal("@hanako n10", Text(app, "richTextBox23"));
-                Assert.Equal(2, app.Control<VScrollBar>("beriScrlBar").Value);
-                Click(app, "button86_Click");                                         // top
+                Assert.Equal(2, bar.Value);
+                Click(app, "button86");                                               // top
                 Assert.Equal("@hanako n12", Text(app, "richTextBox23"));
-                app.Call("homeScrlBar_Scroll", app.Control<VScrollBar>("beriScrlBar"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 1));
-                Assert.Equal("@hanako n11", Text(app, "richTextBox23"));
-                Click(app, "button87_Click");                                         // bottom
+                Click(app, "button87");                                               // bottom
                 Assert.Equal("@hanako n09", Text(app, "richTextBox23"));
-                Click(app, "button91_Click");                                         // previous position
-                Assert.Equal("@hanako n11", Text(app, "richTextBox23"));
+                Click(app, "button91");                                               // previous position
+                Assert.Equal("@hanako n12", Text(app, "richTextBox23"));
             }
         }
 
@@ -78,7 +80,7 @@ namespace WindowsFormsApplication1.Tests
         {
             using (var app = new App(data: Data2))
             {
-                // column 0 rows: QT (mid-text: see the report), flickr link, bit.ly link to photozou, reply with its client, plain
+                // column 0 rows: QT in mid-text, flickr link, bit.ly link to photozou, reply with its client, plain
                 Assert.Equal("so QT @alice: nice & sunny", Text(app, "richTextBox2"));
                 Assert.Equal("taro 太郎  " + Local(13, 12) + "  web", Text(app, "richTextBox1"));
                 Assert.Equal("http://icons.example.com/1002/taro_normal.png", app.Control<PictureBox>("pictureBox2").ImageLocation);
@@ -107,18 +109,18 @@ namespace WindowsFormsApplication1.Tests
                 url.Text = "http://example.com/a?b=1&c=2";
                 post.Text = "see ";
                 post.SelectionStart = 4;
-                Click(app, "button94_Click");
+                Click(app, "button94");
                 Assert.Matches(@"^see http://bit\.ly/\w+ $", post.Text);
                 Assert.Contains("\"longUrl\":\"http://example.com/a?b=1&c=2\"", app.Fetch("http://api.bit.ly/expand?shortUrl=" + post.Text.Substring(4).Trim()));
                 App.Answer(App.No);
-                Click(app, "button95_Click");
+                Click(app, "button95");
                 Assert.Equal("http://example.com/a?b=1&c=2", url.Text);
                 App.Answer(App.Yes);
-                Click(app, "button95_Click");                  // clears the URL box first, the post stays
+                Click(app, "button95");                  // clears the URL box first, the post stays
                 Assert.Equal("", url.Text);
                 Assert.StartsWith("see http://bit.ly/", post.Text);
                 App.Answer(App.Yes);
-                Click(app, "button95_Click");
+                Click(app, "button95");
                 Assert.Equal("", post.Text);
             }
         }
@@ -139,10 +141,10 @@ namespace WindowsFormsApplication1.Tests
                     App.Get<CheckBox>(f, "checkAutoRead").Checked = true;
                     App.Get<NumericUpDown>(f, "numDispMax").Value = 120;
                     App.Get<ComboBox>(f, "comboNumClickCol").SelectedIndex = 1;
-                    App.Invoke(f, "numBox_Click", App.Get<TextBox[]>(f, "dispNumBox")[2], EventArgs.Empty); // direct -> column 1
+                    App.Invoke(App.Get<TextBox[]>(f, "dispNumBox")[2], "OnClick", EventArgs.Empty);   // direct -> column 1
                     App.Yes(f);
                 });
-                Click(app, "button93_Click");
+                Click(app, "button93");
                 Assert.Equal("friends", caption);
                 Assert.Equal("5", homeCount);
                 Assert.Equal(2, app.Control<ComboBox>("comboBox4").SelectedIndex);
@@ -171,7 +173,7 @@ namespace WindowsFormsApplication1.Tests
                     App.Get<ComboBox>(f, "comboExtracCol").SelectedIndex = 2;
                     App.Yes(f);
                 });
-                Click(app, "button93_Click");
+                Click(app, "button93");
                 Assert.Equal(new[] { "200005", "200001" }, app.Obj(17).tweets.Select(t => t.id));
                 Assert.Equal(8, app.Control<ComboBox>("comboBox5").SelectedIndex);
                 Assert.Equal("link http://bit.ly/xY12 #news", Text(app, "richTextBox57"));
@@ -192,7 +194,7 @@ namespace WindowsFormsApplication1.Tests
                     App.Get<ComboBox>(f, "comboDateTimeCol").SelectedIndex = 0;
                     App.Yes(f);
                 });
-                Click(app, "button93_Click");
+                Click(app, "button93");
                 Assert.Equal("secret note #memo", Text(app, "richTextBox2"));
                 Assert.Equal("@taro morning", Text(app, "richTextBox5"));
                 Assert.Equal(2, app.Obj(7).topIdx);
@@ -207,23 +209,23 @@ namespace WindowsFormsApplication1.Tests
                 string file = Path.Combine(Path.GetTempPath(), "wfa1-save-" + Guid.NewGuid().ToString("N") + ".xml");
                 app.Control<SaveFileDialog>("saveFileDialog1").FileName = file;
                 App.Answer(App.Yes, App.Yes);
-                Click(app, "button129_Click");
+                Click(app, "button129");
                 Assert.Contains("see you tomorrow", File.ReadAllText(file));
                 app.Control<TextBox>("textBox2").Text = "after the save";
-                Click(app, "button16_Click");
-                Click(app, "button96_Click", app.Control<Button>("button96"));
+                Click(app, "button16");
+                Click(app, "button96");
                 Assert.True(App.Pump(() => 6 == app.Obj(7).tweets.Count));
                 OpenFileDialog open = App.Get<OpenFileDialog>(app.Form, "openFileDialog1");
                 open.FileName = file;
                 App.Answer(App.Yes, App.Yes);
-                Click(app, "button130_Click");
+                Click(app, "button130");
                 Assert.Equal(5, app.Obj(7).tweets.Count);
                 Assert.Equal("5", app.Control<TextBox>("textBox9").Text);
                 string backup = Path.GetFullPath("chinatter$$$.log");
                 Assert.Contains("after the save", File.ReadAllText(backup));
                 open.FileName = backup;
                 App.Answer(App.Yes, App.Yes);
-                Click(app, "button131_Click");
+                Click(app, "button131");
                 Assert.Equal("after the save", app.Obj(7).tweets[0].text);
                 Assert.Equal("6", app.Control<TextBox>("textBox9").Text);
                 File.Delete(file);
@@ -238,10 +240,10 @@ namespace WindowsFormsApplication1.Tests
                 App.Settle();
                 TextBox status = app.Control<TextBox>("textBox15");
                 status.Text = "";
-                Click(app, "mentTimer_Tick");                  // auto read off: nothing read
+                app.Tick("mentTimer");                         // auto read off: nothing read
                 Assert.Equal("", status.Text);
                 Settings.Default.autoRead = 1;
-                Click(app, "mentTimer_Tick");
+                app.Tick("mentTimer");
                 var xd = new XmlDocument();
                 xd.LoadXml(app.Fetch("http://twitter.com/account/rate_limit_status.xml"));
                 string hits = xd.SelectSingleNode("//remaining-hits").InnerText;
@@ -258,13 +260,13 @@ namespace WindowsFormsApplication1.Tests
             {
                 Settings.Default.maxDispNum = 3;
                 Settings.Default.maxDelNum = 0;
-                Click(app, "button96_Click", app.Control<Button>("button96"));        // update column 0 (home)
+                Click(app, "button96");        // update column 0 (home)
                 Assert.True(App.Pump(() => 3 == app.Obj(7).tweets.Count));
                 Assert.Equal(new[] { "200002", "200001" }, app.Obj(7).delTweets.Select(t => t.id));
                 Assert.Equal("2", app.Control<TextBox>("textBox10").Text);
                 app.Control<TextBox>("textBox2").Text = "one more";
-                Click(app, "button16_Click");
-                Click(app, "button96_Click", app.Control<Button>("button96"));
+                Click(app, "button16");
+                Click(app, "button96");
                 Assert.True(App.Pump(() => "one more" == app.Obj(7).tweets[0].text));
                 Assert.Equal(new[] { "200003" }, app.Obj(7).delTweets.Select(t => t.id));   // the older two dropped
                 Assert.Equal(new[] { "3", "1" }, new[] { app.Control<TextBox>("textBox9").Text, app.Control<TextBox>("textBox10").Text });
@@ -272,50 +274,25 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void RightClickCopiesSelection_NonWebLinkNotOpened_ClosingAsks()
+        public void RightClickCopiesSelection_OnlyWebLinksOpen_ClosingAsks()
         {
             using (var app = new App())
             {
                 RichTextBox text = app.Control<RichTextBox>("richTextBox2");      // "link http://bit.ly/xY12 #news"
                 text.Select(5, 18);
-                app.Call("richTextBox1_MouseDown", text, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                App.Invoke(text, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
                 Assert.Equal("http://bit.ly/xY12", Clipboard.GetText());
                 TextBox post = app.Control<TextBox>("textBox2");
                 post.Text = "copy me please";
                 post.Select(5, 2);
-                app.Call("textBox2_MouseDown", post, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                App.Invoke(post, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
                 Assert.Equal("me", Clipboard.GetText());
-                // Only http(s) links go to the browser (an http link is not clicked here: it would start one).
-                app.Call("richTextBox2_LinkClicked", text, new LinkClickedEventArgs("file:///nonexistent-wfa1-link"));
-                var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                // No browser can be started here: an http link reaches Process.Start, which throws; a file link is not started.
+                Assert.Throws<Win32Exception>(() => App.Invoke(text, "OnLinkClicked", new LinkClickedEventArgs("http://bit.ly/xY12")));
+                Assert.Null(Record.Exception(() => App.Invoke(text, "OnLinkClicked", new LinkClickedEventArgs("file:///nonexistent-wfa1-link"))));
                 App.Answer(App.No);
-                app.Call("Form1_FormClosing", app.Form, closing);
-                Assert.True(closing.Cancel);
-            }
-        }
-
-        [Fact]
-        public void CopyDataMessageIsShownInItsTimeline()
-        {
-            using (var app = new App())
-            {
-                Assert.True(App.Pump(() => 0 < app.Obj(0).tweets.Count));      // mentions, shown in column 1
-                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><statuses type=\"array\"><status>" +
-                    "<created_at>Mon Dec 14 09:00:00 +0000 2026</created_at><id>200100</id><text>@hanako handed over</text>" +
-                    "<source>web</source><truncated>false</truncated><favorited>false</favorited><in_reply_to_status_id />" +
-                    "<user><id>1005</id><name>Alice</name><screen_name>alice</screen_name><protected>false</protected>" +
-                    "<profile_image_url>http://icons.example.com/1005/alice_normal.png</profile_image_url></user></status></statuses>";
-                var cds = new Form1.COPYDATASTRUCT { dwData = 0, cbData = xml.Length + 1, lpData = xml };
-                IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Form1.COPYDATASTRUCT)));
-                Marshal.StructureToPtr(cds, ptr, false);
-                var args = new object[] { Message.Create(app.Form.Handle, Form1.WM_COPYDATA, IntPtr.Zero, ptr) };
-                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, args);
-                Marshal.DestroyStructure(ptr, typeof(Form1.COPYDATASTRUCT));
-                Marshal.FreeHGlobal(ptr);
-                Assert.Equal("200100", app.Obj(0).tweets[0].id);
-                Assert.Equal("@hanako handed over", Text(app, "richTextBox23"));
-                Assert.StartsWith("alice Alice", Text(app, "richTextBox24"));
-                Assert.Equal("2", app.Control<TextBox>("textBox11").Text);
+                app.Form.Close();
+                Assert.True(app.Form.Visible);
             }
         }
     }

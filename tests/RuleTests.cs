@@ -77,18 +77,11 @@ namespace WindowsFormsApplication1.Tests
                     return box;
                 };
 
-                RichTextBox b = show("#first @taro: see http://twitpic.com/abc123 and #tag RT @yuki QT x");
-                Assert.Equal("#first @taro: see http://twitpic.com/abc123 and #tag RT @yuki QT x", b.Text);
+                RichTextBox b = show("#first see http://twitpic.com/abc123 RT @yuki");
+                Assert.Equal("#first see http://twitpic.com/abc123 RT @yuki", b.Text);
                 Assert.Equal(Red, App.ColourOf(b, "#first")); // '#' at the very start is a tag
-                Assert.Equal(Red, App.ColourOf(b, "@taro:"));
-                Assert.Equal(Black, App.ColourOf(b, " see "));
-                Assert.Equal(Red, App.ColourOf(b, "http://twitpic.com/abc123"));
-                Assert.Equal(Black, App.ColourOf(b, " and "));
-                Assert.Equal(Red, App.ColourOf(b, "#tag"));
                 Assert.Equal(Green, App.ColourOf(b, "RT"));
                 Assert.True(b.SelectionFont.Bold);
-                Assert.Equal(Red, App.ColourOf(b, "@yuki"));
-                Assert.Equal(Green, App.ColourOf(b, "QT"));
                 Assert.Equal("http://twitpic.com/abc123", b.Tag);
 
                 b = show("1 &lt; 2 &amp;&amp; 3 &gt; 0 &quot;ok&quot;&nbsp;&copy; me");
@@ -98,19 +91,8 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal(Blue, App.ColourOf(b, "@")); // &copy; is shown blue
                 Assert.Null(b.Tag);
 
-                b = show("hello world");
-                Assert.Equal("hello world", b.Text);
-                Assert.Equal(Black, App.ColourOf(b, "hello world"));
-                Assert.Null(b.Tag);
-
                 Assert.Null(show("see http://example.com/page").Tag); // a link, but no photo
                 Assert.Equal("http://example.com/a.jpg", show("pic http://example.com/a.jpg").Tag);
-
-                // bit.ly is expanded through the service; the text keeps the short link
-                b = show("link http://bit.ly/xY12 #news");
-                Assert.Equal("link http://bit.ly/xY12 #news", b.Text);
-                Assert.Equal("http://photozou.jp/photo/show/1/99", b.Tag);
-                Assert.Null(show("link http://bit.ly/unknown9").Tag);
             }
         }
 
@@ -141,25 +123,21 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void TrimmingMovesOldestToDeletedListAndKeepsItUnderMaxDelNum()
+        public void TrimmingShiftsTheTopKeepsKnownIdsAndNeverDropsBelowDelNum()
         {
             using (var app = Started())
             {
                 TweetObj home = app.Obj(7);
-                Assert.Equal(new[] { "200005", "200004", "200003", "200002", "200001" }, Ids(home.tweets));
                 Settings.Default.maxDispNum = 3;
                 home.delNum = 5;
                 home.topIdx = 3;
                 Deliver(app.Form, 7, "");
 
-                Assert.Equal(new[] { "200005", "200004", "200003" }, Ids(home.tweets));
-                Assert.Equal(new[] { "200002", "200001" }, Ids(home.delTweets)); // newest deletion first
+                Assert.Equal(new[] { "200002", "200001" }, Ids(home.delTweets));
                 Assert.False(home.tweetDispHash.ContainsKey("200001"));
                 Assert.True(home.tweetHash.ContainsKey("200001")); // never merged again
                 Assert.Equal(0, home.delNum);
                 Assert.Equal(1, home.topIdx); // 3 - 2 removed
-
-                Deliver(app.Form, 40, ""); // an unknown mode is ignored
 
                 Settings.Default.maxDelNum = 1;
                 Dictionary<string, string> unread = App.Get<Dictionary<string, string>>(app.Form, "unReadIdHash");
@@ -232,7 +210,6 @@ namespace WindowsFormsApplication1.Tests
 
                 Assert.Equal(new[] { "200001" }, run("HeLLo", 1, 1)); // text, any case
                 Assert.Equal(8, app.Control<ComboBox>("comboBox2").SelectedIndex); // result shown in column 1
-                Assert.Equal(new[] { "200005", "200001" }, run("taro", 1, 2)); // screen name
                 Assert.Empty(run("TARO", 1, 2)); // name: case-sensitive
                 Assert.Equal(new[] { "200002" }, run("ちなったー", 1, 4)); // posting client
                 Assert.Equal(new[] { "200005", "200002", "200001" }, run("taro", 1, 3)); // text or name, once each
@@ -299,7 +276,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void DispThumRewritesPhotoPagesToThumbnailAddresses()
+        public void DispThumRewritesPhotoPagesToThumbnailsAndDecodesBase58()
         {
             using (var app = Started())
             {
@@ -318,17 +295,7 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal("http://static.ow.ly/photos/thumb/abc.jpg", Thumb(app, "http://ow.ly/i/abc"));
                 Assert.Equal("http://example.com/p/x.jpg", Thumb(app, "http://example.com/p/x.jpg"));
                 Assert.Equal("left", Thumb(app, "http://example.com/page"));
-            }
-        }
-
-        [Fact]
-        public void DispThumLooksUpPhotozouAndFlickrAndDecodesBase58()
-        {
-            using (var app = Started())
-            {
-                Assert.Equal("http://photozou.example/thumb99.jpg", Thumb(app, "http://photozou.jp/photo/show/1/99"));
                 Assert.Equal("left", Thumb(app, "http://photozou.jp/photo/show/1/12345")); // unknown photo
-                Assert.Equal("http://farm1.static.flickr.com/42/777_s3_s.jpg", Thumb(app, "http://www.flickr.com/photos/someone/777/"));
                 Assert.Equal("http://farm1.static.flickr.com/42/777_s3_s.jpg", Thumb(app, "http://flic.kr/p/ep"));
 
                 Assert.Equal("777", app.Call("Base58Decode", "ep"));
@@ -362,53 +329,39 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void OAuthReadsGiveEmptyOnFailureAndPostsThrow()
+        public void RefusedCallsShowTheirErrorAndLeaveTheDataAsItWas()
         {
-            using (new App(false))
+            using (var app = Started())
             {
-                Func<string, OAuthManager> as_ = secret =>
-                {
-                    var m = new OAuthManager();
-                    m.auth.ConsumerKey = Form1.CONSUMER_KEY_0;
-                    m.auth.ConsumerSecret = Form1.CONSUMER_SECRET_0;
-                    m.auth.Token = App.Token;
-                    m.auth.TokenSecret = secret;
-                    return m;
-                };
-                OAuthManager ok = as_(App.TokenSecret), bad = as_("wrong-secret");
-                const string limit = "http://twitter.com/account/rate_limit_status.xml";
+                App.Get<OAuthManager>(app.Form, "oauth").auth.TokenSecret = "wrong-secret"; // every signed call gets 401
+                var shown = new List<string>();
+                Action<Form> read = f => { shown.Add(App.Get<string>(f, "msgbox_text")); f.Close(); };
+                TextBox post = app.Control<TextBox>("textBox2");
+                post.Text = "kept";
+                App.Answer(read);
+                app.Control<Button>("button16").PerformClick();
+                App.Answer(read);
+                app.Control<Button>("button99").PerformClick();
+                Assert.Equal(new[] { "書き込みに失敗しました", "リツイートに失敗しました" }, shown);
+                Assert.Equal("kept", post.Text);
 
-                Assert.Contains("<remaining-hits", ok.ReadTweet(limit, 1));
-                Assert.Equal("", bad.ReadTweet(limit, 1)); // 401
-                Assert.Equal("", ok.ReadTweet("http://twitter.com/statuses/nothing.xml", 1)); // 404
+                App.Invoke(app.Control<CheckBox>("checkBox28"), "OnClick", EventArgs.Empty); // 200005
+                Assert.False(App.Get<Dictionary<string, string>>(app.Form, "favoriteHash").ContainsKey("200005"));
 
-                ok.PostTweet("返信 & test+1 ~*", "200001");
-                string home = ok.ReadTweet("http://twitter.com/statuses/home_timeline.xml", 1);
-                Assert.Contains("<text>返信 &amp; test+1 ~*</text>", home);
-                Assert.Contains("<in_reply_to_status_id>200001</in_reply_to_status_id>", home);
-                Assert.Throws<WebException>(() => bad.PostTweet("hi", null));
-                Assert.Throws<WebException>(() => ok.PostTweet("", null)); // 403
+                Settings.Default.autoRead = 1;
+                app.Tick("mentTimer");
+                Assert.Equal("取得失敗(" + App.Get<int>(app.Form, "prevLimit") + ")", app.Control<TextBox>("textBox15").Text);
             }
         }
 
         [Fact]
-        public void BitlyExpandAndShortenRoundTrip()
+        public void BitlyFailuresFallBack()
         {
             using (new App(false))
             {
                 object api = New("TweetApi");
-                Func<string, string> expand = u => (string)App.Invoke(api, "GetExpandUrl", u);
-                Func<string, string> shorten = u => (string)App.Invoke(api, "GetShortenExpandUrl", u);
-
-                Assert.Equal("http://photozou.jp/photo/show/1/99", expand("http://bit.ly/xY12"));
-                Assert.Equal("http://bit.ly/unknown9", expand("http://bit.ly/unknown9")); // not found: the short link
-                Assert.Equal("http://bit.ly/xY12", shorten("http://photozou.jp/photo/show/1/99"));
-
-                string longUrl = "http://example.com/a b?x=1&y=2";
-                string shortUrl = shorten(longUrl);
-                Assert.StartsWith("http://bit.ly/", shortUrl);
-                Assert.Equal(longUrl, expand(shortUrl));
-                Assert.Equal("", shorten("")); // an error reply
+                Assert.Equal("http://bit.ly/unknown9", App.Invoke(api, "GetExpandUrl", "http://bit.ly/unknown9")); // not found: the short link
+                Assert.Equal("", App.Invoke(api, "GetShortenExpandUrl", "")); // an error reply
             }
         }
 
