@@ -130,6 +130,7 @@ namespace WindowsFormsApplication1.Tests
                 app.Control<ComboBox>("comboBox5").SelectedIndex = 4;   // column 2: keyword 1
                 var box = app.Control<TextBox>("textBox7");
                 app.Control<RadioButton>("radioButton6").Checked = true;
+                Assert.True(box.Enabled);                                   // the target enables the box
                 box.Text = "hello";
                 App.Invoke(box, "OnKeyPress", new KeyPressEventArgs('\r'));
                 app.Control<RadioButton>("radioButton7").Checked = true;
@@ -159,6 +160,8 @@ namespace WindowsFormsApplication1.Tests
                 var captions = App.Get<Label[]>(app.Control<EnvDialog>("envDlg"), "numCaption");
                 Assert.Equal("friends", captions[7].Text);
                 Assert.Equal("work", captions[8].Text);
+                TweetObj work = app.Obj(9);                                 // read at start: emptied
+                work.tweets.Clear(); work.tweetHash.Clear(); work.tweetDispHash.Clear();
                 col2.SelectedIndex = 12;                                    // column 2: list "work"
                 app.Control<Button>("button98").PerformClick();
                 Assert.True(App.Pump(() => "@hanako look http://twitpic.com/abc123" == Box(app, "richTextBox57").Text));
