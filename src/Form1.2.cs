@@ -37,11 +37,10 @@ namespace WindowsFormsApplication1
             stt = url.Split(new string[] { "/flic.kr/p/" }, StringSplitOptions.None);
             if (2 > stt.Length) return null;
             string[] ur;
-            ur = stt[1].Split(new string[] { "/" }, StringSplitOptions.None);
+            ur = stt[1].Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
             if (1 > ur.Length) return null;
             string photoId;
-            // The last segment is used, so a link that ends in "/" passes an empty code to
-            // Base58Decode.
+            // The last non-empty segment is used, so a link that ends in "/" still gives its code.
             photoId = this.Base58Decode(ur[ur.Length - 1]);
             return GetFlickrThumUrlById(photoId);
         }

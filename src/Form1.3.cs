@@ -360,9 +360,9 @@ namespace WindowsFormsApplication1
                 // 表示数を戻す
                 homeObj[objIdx].dispNum = dispObj[col].iconBox.Count;
 
-                // The saved top id for slot 1 is cleared on every redraw. The entry for objIdx is
-                // set again below from the first visible post.
-                Properties.Settings.Default.dispTopId[1] = "";
+                // The drawn timeline's saved top id is cleared on every redraw and set again below
+                // from the first visible post.
+                Properties.Settings.Default.dispTopId[objIdx] = "";
 
                 // とりあえずパーツをすべて非表示にする
                 for (int i = 0; i < dispObj[col].iconBox.Count; i++) dispObj[col].panel[i].Visible = false;

@@ -233,8 +233,8 @@ namespace WindowsFormsApplication1
                 if (((CheckBox)sender).Checked)
                 {
                     // The server call comes first, so the local favourite table is only updated if
-                    // it does not throw. Any exception, including an out-of-range row, is
-                    // swallowed and the redraw is skipped.
+                    // it does not throw. On any exception, including an out-of-range row, the box
+                    // goes back and an error is shown.
                     oauth.SetFavorite(homeObj[col_obj].tweets[tmp + idx].id);
                     CtrlFavoriteTable(true, homeObj[col_obj].tweets[tmp + idx].id);
                 }
@@ -245,7 +245,11 @@ namespace WindowsFormsApplication1
                 }
                 RedrawAllColumn();
             }
-            catch { }
+            catch
+            {
+                ((CheckBox)sender).Checked = !((CheckBox)sender).Checked;
+                MessageBox.Show("お気に入りの変更に失敗しました", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -855,9 +859,15 @@ namespace WindowsFormsApplication1
             // The whole homeObj array is written as XML, including the extraction slot.
             System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(TweetObj[]));
             System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
-            serializer.Serialize(fs, homeObj);
-            fs.Close();
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+            try
+            {
+                serializer.Serialize(fs, homeObj);
+            }
+            finally
+            {
+                fs.Close();
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+            }
         }
         private void button129_Click(object sender, EventArgs e)
         {

@@ -54,8 +54,14 @@ namespace WindowsFormsApplication1
             readerSettings.XmlResolver = null;
             // homeObj is replaced as a whole, so RemakeTweetInfo must run before any redraw to
             // rebuild the hashes that are not kept in sync by the file alone.
-            homeObj = (TweetObj[])serializer.Deserialize(XmlReader.Create(fs, readerSettings));
-            fs.Close();
+            try
+            {
+                homeObj = (TweetObj[])serializer.Deserialize(XmlReader.Create(fs, readerSettings));
+            }
+            finally
+            {
+                fs.Close();
+            }
             RemakeTweetInfo();
             //検索キーワードは読み込む
             Settings.Default.srchKey1 = srchString[0] = homeObj[3].str;
@@ -122,8 +128,14 @@ namespace WindowsFormsApplication1
             XmlReaderSettings readerSettings = new XmlReaderSettings();
             readerSettings.DtdProcessing = DtdProcessing.Prohibit;
             readerSettings.XmlResolver = null;
-            mergeObj = (TweetObj[])serializer.Deserialize(XmlReader.Create(fs, readerSettings));
-            fs.Close();
+            try
+            {
+                mergeObj = (TweetObj[])serializer.Deserialize(XmlReader.Create(fs, readerSettings));
+            }
+            finally
+            {
+                fs.Close();
+            }
             // Unlike a load, a merge leaves the current search keywords untouched.
             MergeReadFileTweet();
             //検索キーワードは読み込まない

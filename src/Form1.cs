@@ -692,8 +692,8 @@ namespace WindowsFormsApplication1
             if ((0 < scr) && (homeObj[allIdx].tweets.Count - 1 <= homeObj[allIdx].topIdx)) return;
             nextTop = homeObj[allIdx].topIdx;
             nextTop += scr;
-            if (0 > homeObj[allIdx].topIdx) nextTop = 0;
-            if (homeObj[allIdx].tweets.Count - 1 < homeObj[allIdx].topIdx) nextTop = homeObj[allIdx].tweets.Count - 1;
+            if (0 > nextTop) nextTop = 0;
+            if (homeObj[allIdx].tweets.Count - 1 < nextTop) nextTop = homeObj[allIdx].tweets.Count - 1;
             MoveScrlPos(colIdx, nextTop);
         }
         private bool CheckFavorite(string statusId)

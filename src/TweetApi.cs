@@ -92,13 +92,13 @@ namespace WindowsFormsApplication1
             // エラーハンドリング
             try
             {
-                WebResponse webResponse; // レスポンスのクラス （Statement）
-                webResponse= webRequest.GetResponse();
-                StreamReader resstream; //ストリームを読むためのクラス （Statement）
-                resstream = new StreamReader(webResponse.GetResponseStream());
-                msg = resstream.ReadToEnd();
-                resstream.Close();
-                webResponse.Close();
+                using (WebResponse webResponse = webRequest.GetResponse()) // レスポンスのクラス （Statement）
+                {
+                    StreamReader resstream; //ストリームを読むためのクラス （Statement）
+                    resstream = new StreamReader(webResponse.GetResponseStream());
+                    msg = resstream.ReadToEnd();
+                    resstream.Close();
+                }
             }
             catch
             {
@@ -127,13 +127,13 @@ namespace WindowsFormsApplication1
             // エラーハンドリング
             try
             {
-                WebResponse webResponse; // レスポンスのクラス （Statement）
-                webResponse = webRequest.GetResponse();
-                StreamReader resstream; //ストリームを読むためのクラス （Statement）
-                resstream = new StreamReader(webResponse.GetResponseStream());
-                expandUrl = resstream.ReadToEnd();
-                resstream.Close();
-                webResponse.Close();
+                using (WebResponse webResponse = webRequest.GetResponse()) // レスポンスのクラス （Statement）
+                {
+                    StreamReader resstream; //ストリームを読むためのクラス （Statement）
+                    resstream = new StreamReader(webResponse.GetResponseStream());
+                    expandUrl = resstream.ReadToEnd();
+                    resstream.Close();
+                }
 
                 // Only "http:/" is searched, so an https link in the reply is not found and the
                 // short URL is returned as it is.
@@ -176,13 +176,13 @@ namespace WindowsFormsApplication1
             // エラーハンドリング
             try
             {
-                WebResponse webResponse; // レスポンスのクラス （Statement）
-                webResponse = webRequest.GetResponse();
-                StreamReader resstream; //ストリームを読むためのクラス （Statement）
-                resstream = new StreamReader(webResponse.GetResponseStream());
-                shortenUrl = resstream.ReadToEnd();
-                resstream.Close();
-                webResponse.Close();
+                using (WebResponse webResponse = webRequest.GetResponse()) // レスポンスのクラス （Statement）
+                {
+                    StreamReader resstream; //ストリームを読むためのクラス （Statement）
+                    resstream = new StreamReader(webResponse.GetResponseStream());
+                    shortenUrl = resstream.ReadToEnd();
+                    resstream.Close();
+                }
                 // Splitting on "http:" expects the reply to contain at least two URLs. Element 1
                 // is the echoed long URL and element 2 is the short one. For example, a body of
                 // {"a":"http:X","b":"http:Y"} gives ["{\"a\":\"", "X\",\"b\":\"", "Y\"}"], and
@@ -243,11 +243,12 @@ namespace WindowsFormsApplication1
             webStream.Close();
 
             // Postした結果が返ってくるので受信する
-            WebResponse webResponse = webRequest.GetResponse();
-            StreamReader responceStream = new StreamReader(webResponse.GetResponseStream());
-            strResult = responceStream.ReadToEnd();
-            responceStream.Close();
-            webResponse.Close();
+            using (WebResponse webResponse = webRequest.GetResponse())
+            {
+                StreamReader responceStream = new StreamReader(webResponse.GetResponseStream());
+                strResult = responceStream.ReadToEnd();
+                responceStream.Close();
+            }
 
             return strResult;
         }

@@ -66,6 +66,9 @@ namespace WindowsFormsApplication1.Tests
                 App.Invoke(app.Form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 700, 300, 240));
                 Assert.Equal("@hanako n10", Text(app, "richTextBox23"));
                 Assert.Equal(2, bar.Value);
+                foreach (int delta in new[] { 120, 240, -120 })                       // two notches one below the newest stop there
+                    App.Invoke(app.Form, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 700, 300, delta));
+                Assert.Equal("@hanako n11", Text(app, "richTextBox23"));
                 Click(app, "button86");                                               // top
                 Assert.Equal("@hanako n12", Text(app, "richTextBox23"));
                 Click(app, "button87");                                               // bottom

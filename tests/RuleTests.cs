@@ -341,11 +341,12 @@ namespace WindowsFormsApplication1.Tests
                 app.Control<Button>("button16").PerformClick();
                 App.Answer(read);
                 app.Control<Button>("button99").PerformClick();
-                Assert.Equal(new[] { "書き込みに失敗しました", "リツイートに失敗しました" }, shown);
                 Assert.Equal("kept", post.Text);
 
+                App.Answer(read);
                 App.Invoke(app.Control<CheckBox>("checkBox28"), "OnClick", EventArgs.Empty); // 200005
                 Assert.False(App.Get<Dictionary<string, string>>(app.Form, "favoriteHash").ContainsKey("200005"));
+                Assert.Equal(new[] { "書き込みに失敗しました", "リツイートに失敗しました", "お気に入りの変更に失敗しました" }, shown);
 
                 Settings.Default.autoRead = 1;
                 app.Tick("mentTimer");
