@@ -19,7 +19,7 @@ namespace WindowsFormsApplication1
             int cnt = 0;
             // Batch position of the post that was on top of the screen last time, or -1 if that
             // post is not in this batch.
-            int j = -1;
+            int retTopIdx = -1;
             // A redraw is forced later if this is the first read, the list was empty, or the
             // screen top had to move.
             bool dispCheck = homeObj[(int)OBJ_TYPE.FAVORITE].readFirst;
@@ -88,7 +88,7 @@ namespace WindowsFormsApplication1
                         // リツイートしているかどうか
                         XmlNodeList retweeted = xn.SelectNodes("retweeted");
                         // ユーザID
-                        XmlNodeList id2 = xn.SelectNodes("user/id");
+                        XmlNodeList user_id = xn.SelectNodes("user/id");
                         // 非公開ユーザかどうか
                         XmlNodeList protec = xn.SelectNodes("user/protected");
                         // 表示名
@@ -112,7 +112,7 @@ namespace WindowsFormsApplication1
                         tw.in_reply_to_screen_name = in_reply_to_screen_name.Item(0).InnerText;
                         tw.retweet_count = retweet_count.Item(0).InnerText;
                         tw.retweeted = retweeted.Item(0).InnerText;
-                        tw.user.id = id2.Item(0).InnerText;
+                        tw.user.id = user_id.Item(0).InnerText;
                         tw.user.protec = protec.Item(0).InnerText;
                         // null対策=プロテクトフラグがなかったり読めなかったりしたときに保護されてないってことにしちゃう
                         if (null == tw.user.protec) tw.user.protec = "false";
@@ -140,7 +140,7 @@ namespace WindowsFormsApplication1
                         if (true == homeObj[(int)OBJ_TYPE.FAVORITE].readFirst &&
                             Properties.Settings.Default.dispTopId[(int)OBJ_TYPE.FAVORITE] == tw.id)
                         {
-                            j = cnt;
+                            retTopIdx = cnt;
                         }
 
                         // 1個も無かったら読む
@@ -162,11 +162,11 @@ namespace WindowsFormsApplication1
             }
 
             // ツイートトップを前回のトップに設定しなおし
-            if (0 <= j && 0 < homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count)
+            if (0 <= retTopIdx && 0 < homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count)
             {
                 // topIdx counts from the end of the list, so the batch position is turned around.
-                // Example: 30 posts and j = 4 gives topIdx 25.
-                homeObj[(int)OBJ_TYPE.FAVORITE].topIdx = homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1 - j;
+                // Example: 30 posts and retTopIdx = 4 gives topIdx 25.
+                homeObj[(int)OBJ_TYPE.FAVORITE].topIdx = homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1 - retTopIdx;
             }
 
             // 最大表示ツイートのトップIDを求める
@@ -290,21 +290,20 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// homeFlag is used as a column index into dispObj. Values outside 0 to FAVORITE do
-        /// nothing.
+        /// col is a column index into dispObj. Values outside 0 to 2 do nothing.
         /// </summary>
-        private void DispReply(int homeFlag, int panelNo, TweetReply reply)
+        private void DispReply(int col, int panelNo, TweetReply reply)
         {
-            if (0 <= homeFlag && (int)OBJ_TYPE.FAVORITE >= homeFlag)
+            if (0 <= col && 2 >= col)
             {
-                dispObj[homeFlag].replyImgBox[panelNo].Image = null;
-                dispObj[homeFlag].replyImgBox[panelNo].Enabled = false;
-                fmDisp.DispPicture(dispObj[homeFlag].replyImgBox[panelNo], reply.profile_image_url);
+                dispObj[col].replyImgBox[panelNo].Image = null;
+                dispObj[col].replyImgBox[panelNo].Enabled = false;
+                fmDisp.DispPicture(dispObj[col].replyImgBox[panelNo], reply.profile_image_url);
 
-                dispObj[homeFlag].replyTextBox[panelNo].Clear();
-                fmDisp.DispAuthor(dispObj[homeFlag].replyTextBox[panelNo], reply.screen_name, reply.name, reply.created_at, "");
+                dispObj[col].replyTextBox[panelNo].Clear();
+                fmDisp.DispAuthor(dispObj[col].replyTextBox[panelNo], reply.screen_name, reply.name, reply.created_at, "");
                 // The leading space is added to the text before display.
-                fmDisp.DispTweet(dispObj[homeFlag].replyTextBox[panelNo], " " + reply.text);
+                fmDisp.DispTweet(dispObj[col].replyTextBox[panelNo], " " + reply.text);
             }
         }
 

@@ -215,33 +215,33 @@ namespace WindowsFormsApplication1
         private void checkBox28_Click(object sender, EventArgs e)
         {
             // The check box Tag encodes column and row. Below 100 is column 0. From 100 to 199 is
-            // column 1, row Tag - 100. From 200 to 299 is column 2, row Tag - readMax. For
+            // column 1, row Tag - 100. From 200 to 299 is column 2, row Tag - 200. For
             // example, Tag 205 is column 2, row 5. Tags of 300 or more fall through to column 0
             // with the row unchanged.
             int idx = Convert.ToInt32(((CheckBox)sender).Tag);
-            int tmp;
+            int screenTop;
             int col = 0;
             if (100 > idx) col = 0;
-            else if (readMax > idx) { col = 1; idx -= 100; }
-            else if ((readMax + 100) > idx) { col = 2; idx -= readMax; }
+            else if (200 > idx) { col = 1; idx -= 100; }
+            else if (300 > idx) { col = 2; idx -= 200; }
             int col_obj = GetColObj(col);
             try
             {
                 // Converts the on-screen row to a list index. For example, with 50 posts and
-                // topIdx 10, tmp is 39, so row 2 is tweets[41].
-                tmp = homeObj[col_obj].tweets.Count - 1 - homeObj[col_obj].topIdx;
+                // topIdx 10, screenTop is 39, so row 2 is tweets[41].
+                screenTop = homeObj[col_obj].tweets.Count - 1 - homeObj[col_obj].topIdx;
                 if (((CheckBox)sender).Checked)
                 {
                     // The server call comes first, so the local favourite table is only updated if
                     // it does not throw. On any exception, including an out-of-range row, the box
                     // goes back and an error is shown.
-                    oauth.SetFavorite(homeObj[col_obj].tweets[tmp + idx].id);
-                    CtrlFavoriteTable(true, homeObj[col_obj].tweets[tmp + idx].id);
+                    oauth.SetFavorite(homeObj[col_obj].tweets[screenTop + idx].id);
+                    CtrlFavoriteTable(true, homeObj[col_obj].tweets[screenTop + idx].id);
                 }
                 else
                 {
-                    oauth.ClearFavorite(homeObj[col_obj].tweets[tmp + idx].id);
-                    CtrlFavoriteTable(false, homeObj[col_obj].tweets[tmp + idx].id);
+                    oauth.ClearFavorite(homeObj[col_obj].tweets[screenTop + idx].id);
+                    CtrlFavoriteTable(false, homeObj[col_obj].tweets[screenTop + idx].id);
                 }
                 RedrawAllColumn();
             }

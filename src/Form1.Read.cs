@@ -160,13 +160,13 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// passTime is in ticks of 100 ns, so 1200000000 is 2 minutes, 2400000000 is 4, 3600000000
-        /// is 6 and 4800000000 is 8. A gap under 2 minutes asks for homeObjNum posts, up to 8
+        /// is 6 and 4800000000 is 8. A gap under 2 minutes asks for 20 posts, up to 8
         /// minutes for 40 or 70, and longer for readMax.
         /// </summary>
         private Int32 GetReadNumByTime(long passTime)
         {
             //esaikitsumattato思うニャ
-            if (1200000000L > passTime) return (homeObjNum);
+            if (1200000000L > passTime) return (20);
             else if (2400000000L > passTime) return (40);
             else if (3600000000L > passTime) return (40);
             else if (4800000000L > passTime) return (70);

@@ -208,8 +208,8 @@ namespace WindowsFormsApplication1
             int idx = Convert.ToInt32(((Button)sender).Tag);
             int col = 0;
             if (100 > idx) col = 0;
-            else if (readMax > idx) { col = 1; idx -= 100; }
-            else if ((readMax + 100) > idx) { col = 2; idx -= readMax; }
+            else if (200 > idx) { col = 1; idx -= 100; }
+            else if (300 > idx) { col = 2; idx -= 200; }
             int col_obj = GetColObj(col);
             int no = homeObj[col_obj].tweets.Count - 1 - homeObj[col_obj].topIdx + idx;
             tweet = new Tweet();
