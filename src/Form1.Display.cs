@@ -173,9 +173,8 @@ namespace WindowsFormsApplication1
             int maxTop = homeObj[(int)OBJ_TYPE.FAVORITE].topIdx;
             // This is the smallest topIdx that still fills the screen down to the input panel.
             // Example: 30 posts, and the last 6 fit, so CheckMaxRevTweet returns 24 and maxRevTop
-            // is 30 - 1 - 24 = 5. The literal 2 is the FAVORITE object index, the same one
-            // DispFavo uses.
-            int maxRevTop = homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1 - CheckMaxRevTweet(homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1, 2);
+            // is 30 - 1 - 24 = 5.
+            int maxRevTop = homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1 - CheckMaxRevTweet(homeObj[(int)OBJ_TYPE.FAVORITE].tweets.Count - 1, (int)OBJ_TYPE.FAVORITE);
 
             // If the saved top would leave empty space at the bottom, the top moves down so the
             // screen stays full, and a redraw is forced.
@@ -487,7 +486,7 @@ namespace WindowsFormsApplication1
                     }
 
                     // 非公開ユーザだったらボタンをマスク
-                    if (1 == objIdx)
+                    if ((int)OBJ_TYPE.DIRECT == objIdx)
                     {
                         dispObj[col].replyBtn[i].Enabled = false;
                         dispObj[col].unRtBtn[i].Enabled = false;
@@ -636,17 +635,17 @@ namespace WindowsFormsApplication1
 
         private void DispMentions(bool redraw, int _TopNo)
         {
-            DispObjData(redraw, _TopNo, 0);
+            DispObjData(redraw, _TopNo, (int)OBJ_TYPE.MENTIONS);
         }
 
         private void DispDirect(bool redraw, int _TopNo)
         {
-            DispObjData(redraw, _TopNo, 1);
+            DispObjData(redraw, _TopNo, (int)OBJ_TYPE.DIRECT);
         }
 
         private void DispFavo(bool redraw, int _TopNo)
         {
-            DispObjData(redraw, _TopNo, 2);
+            DispObjData(redraw, _TopNo, (int)OBJ_TYPE.FAVORITE);
         }
 
         private void DispSrch(bool redraw, int selIdx, int _TopNo)
@@ -1065,20 +1064,20 @@ namespace WindowsFormsApplication1
         {
             int objIdx;
 
-            if (0 == sel) objIdx = 7;                                // ユーザーリスト位置が7
-            else if (1 == sel) objIdx = 0;                           // ユーザーリストは0
-            else if (2 == sel) objIdx = 1;                           // ユーザーリストは1
-            else if (3 == sel) objIdx = (int)OBJ_TYPE.FAVORITE;      // ユーザーリストは2
-            else if (4 == sel) objIdx = 3;
+            if ((int)ComboList.home == sel) objIdx = 7;                                // ユーザーリスト位置が7
+            else if ((int)ComboList.ment == sel) objIdx = (int)OBJ_TYPE.MENTIONS;      // ユーザーリストは0
+            else if ((int)ComboList.direct == sel) objIdx = (int)OBJ_TYPE.DIRECT;      // ユーザーリストは1
+            else if ((int)ComboList.favo == sel) objIdx = (int)OBJ_TYPE.FAVORITE;      // ユーザーリストは2
+            else if ((int)ComboList.key1 == sel) objIdx = 3;
 
-            else if (5 == sel) objIdx = 4;
-            else if (6 == sel) objIdx = 5;
-            else if (7 == sel) objIdx = 6;
-            else if (8 == sel) objIdx = extrObjTop;
-            else if (9 == sel) objIdx = autoObjTop;
+            else if ((int)ComboList.key2 == sel) objIdx = 4;
+            else if ((int)ComboList.from == sel) objIdx = 5;
+            else if ((int)ComboList.to == sel) objIdx = 6;
+            else if ((int)ComboList.extrac == sel) objIdx = extrObjTop;
+            else if ((int)ComboList.auto == sel) objIdx = autoObjTop;
 
-            else if (10 == sel) objIdx = homeObjNon;
-            else if (11 <= sel && sel < homeObjNum) objIdx = 7 + (sel - 11) + 1;
+            else if ((int)ComboList.non == sel) objIdx = homeObjNon;
+            else if ((int)ComboList.list1 <= sel && sel < homeObjNum) objIdx = 7 + (sel - (int)ComboList.list1) + 1;
             else  objIdx = 0;
 
             return objIdx;
@@ -1090,17 +1089,17 @@ namespace WindowsFormsApplication1
             // The extra combo box does not have the three special entries 8, 9 and 10, so list
             // entries start at index 8. Example: sel 8 gives 7 + (8 - 11 + 3) + 1 = 8.
             int extraNonObjNum = 3;
-            if (0 == sel) objIdx = 7;                                // ユーザーリスト位置が7
-            else if (1 == sel) objIdx = 0;                           // ユーザーリストは0
-            else if (2 == sel) objIdx = 1;                           // ユーザーリストは1
-            else if (3 == sel) objIdx = (int)OBJ_TYPE.FAVORITE;      // ユーザーリストは2
-            else if (4 == sel) objIdx = 3;
-            else if (5 == sel) objIdx = 4;
-            else if (6 == sel) objIdx = 5;
-            else if (7 == sel) objIdx = 6;
+            if ((int)ComboList.home == sel) objIdx = 7;                                // ユーザーリスト位置が7
+            else if ((int)ComboList.ment == sel) objIdx = (int)OBJ_TYPE.MENTIONS;      // ユーザーリストは0
+            else if ((int)ComboList.direct == sel) objIdx = (int)OBJ_TYPE.DIRECT;      // ユーザーリストは1
+            else if ((int)ComboList.favo == sel) objIdx = (int)OBJ_TYPE.FAVORITE;      // ユーザーリストは2
+            else if ((int)ComboList.key1 == sel) objIdx = 3;
+            else if ((int)ComboList.key2 == sel) objIdx = 4;
+            else if ((int)ComboList.from == sel) objIdx = 5;
+            else if ((int)ComboList.to == sel) objIdx = 6;
 
-            else if (11 - extraNonObjNum <= sel && sel < 11 - extraNonObjNum + 9)
-                objIdx = 7 + (sel - 11 + extraNonObjNum) + 1;
+            else if ((int)ComboList.list1 - extraNonObjNum <= sel && sel < (int)ComboList.list1 - extraNonObjNum + 9)
+                objIdx = 7 + (sel - (int)ComboList.list1 + extraNonObjNum) + 1;
             else objIdx = 0;
 
             return objIdx;

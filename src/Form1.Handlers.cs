@@ -135,9 +135,9 @@ namespace WindowsFormsApplication1
             int extrCol = envDlg.GetExtracDispCol();
             // Index 8 in a column's combo box is the entry that shows the extraction result; only
             // the column chosen in the settings dialog is switched to it.
-            if (0 == extrCol) comboBox2.SelectedIndex = 8;
-            else if (1 == extrCol) comboBox4.SelectedIndex = 8;
-            else if (2 == extrCol) comboBox5.SelectedIndex = 8;
+            if (0 == extrCol) comboBox2.SelectedIndex = (int)ComboList.extrac;
+            else if (1 == extrCol) comboBox4.SelectedIndex = (int)ComboList.extrac;
+            else if (2 == extrCol) comboBox5.SelectedIndex = (int)ComboList.extrac;
             DispObjData(true, 0, extrObjTop);
         }
         /// <summary>
@@ -451,7 +451,7 @@ namespace WindowsFormsApplication1
             int chgCol = -1;
             int old = 0;
             // Selection 10 skips both the swap check and the read reset.
-            if (10 == comboSel)
+            if ((int)ComboList.non == comboSel)
             {
             }
             else if ((col != 0) && (comboSel == Properties.Settings.Default.col1Sel))
@@ -554,8 +554,8 @@ namespace WindowsFormsApplication1
         public void GetNumber(int readFlag)
         {
             dispNumParam.dispNum[0] = homeObj[7].tweets.Count;
-            dispNumParam.dispNum[1] = homeObj[0].tweets.Count;
-            dispNumParam.dispNum[2] = homeObj[1].tweets.Count;
+            dispNumParam.dispNum[1] = homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count;
+            dispNumParam.dispNum[2] = homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count;
             dispNumParam.dispNum[3] = homeObj[3].tweets.Count;
             dispNumParam.dispNum[4] = homeObj[4].tweets.Count;
             dispNumParam.dispNum[5] = homeObj[5].tweets.Count;
@@ -570,8 +570,8 @@ namespace WindowsFormsApplication1
             dispNumParam.dispNum[14] = homeObj[15].tweets.Count;
             dispNumParam.dispNum[15] = homeObj[16].tweets.Count;
             dispNumParam.delNum[0] = homeObj[7].delTweets.Count;
-            dispNumParam.delNum[1] = homeObj[0].delTweets.Count;
-            dispNumParam.delNum[2] = homeObj[1].delTweets.Count;
+            dispNumParam.delNum[1] = homeObj[(int)OBJ_TYPE.MENTIONS].delTweets.Count;
+            dispNumParam.delNum[2] = homeObj[(int)OBJ_TYPE.DIRECT].delTweets.Count;
             dispNumParam.delNum[3] = homeObj[3].delTweets.Count;
             dispNumParam.delNum[4] = homeObj[4].delTweets.Count;
             dispNumParam.delNum[5] = homeObj[5].delTweets.Count;
@@ -590,8 +590,8 @@ namespace WindowsFormsApplication1
             if (0 != readFlag)
             {
                 dispNumParam.readNext[0] = homeObj[7].readNext;
-                dispNumParam.readNext[1] = homeObj[0].readNext;
-                dispNumParam.readNext[2] = homeObj[1].readNext;
+                dispNumParam.readNext[1] = homeObj[(int)OBJ_TYPE.MENTIONS].readNext;
+                dispNumParam.readNext[2] = homeObj[(int)OBJ_TYPE.DIRECT].readNext;
                 dispNumParam.readNext[3] = homeObj[3].readNext;
                 dispNumParam.readNext[4] = homeObj[4].readNext;
                 dispNumParam.readNext[5] = homeObj[5].readNext;
@@ -613,8 +613,8 @@ namespace WindowsFormsApplication1
         public void SetNumber(DispNumParam dispNum)
         {
             homeObj[7].readNext = dispNum.readNext[0];
-            homeObj[0].readNext = dispNum.readNext[1];
-            homeObj[1].readNext = dispNum.readNext[2];
+            homeObj[(int)OBJ_TYPE.MENTIONS].readNext = dispNum.readNext[1];
+            homeObj[(int)OBJ_TYPE.DIRECT].readNext = dispNum.readNext[2];
             homeObj[3].readNext = dispNum.readNext[3];
             homeObj[4].readNext = dispNum.readNext[4];
             homeObj[5].readNext = dispNum.readNext[5];
@@ -846,7 +846,7 @@ namespace WindowsFormsApplication1
             {
                 // A relative path, so the temporary file lands in the current working directory.
                 // FileMode.Create overwrites an existing file.
-                fileName = ".\\chinatter$$$.log";
+                fileName = ".\\" + tmpDataBackupFile;
             }
             // The search keywords are copied into the slots before serializing, so the saved file
             // records what each search slot held.

@@ -275,7 +275,7 @@ namespace WindowsFormsApplication1
                     string kind;
                     // comStrIni puts 11 fixed entries ahead of the list names in comboBox2, so
                     // listIdx 1 maps to item 11, the first list name.
-                    kind = this.comboBox2.Items[11 + listIdx - 1].ToString();
+                    kind = this.comboBox2.Items[(int)ComboList.list1 + listIdx - 1].ToString();
 
                     //iniファイルから取得する
                     if (1 > kind.Length) return ;
@@ -616,13 +616,13 @@ namespace WindowsFormsApplication1
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            TimeSpan timeSpan = DateTime.Now - homeObj[1].lastReadTime;
+            TimeSpan timeSpan = DateTime.Now - homeObj[(int)OBJ_TYPE.DIRECT].lastReadTime;
             long passTime = timeSpan.Ticks;
 
-            homeObj[1].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[1].readNext);
+            homeObj[(int)OBJ_TYPE.DIRECT].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[(int)OBJ_TYPE.DIRECT].readNext);
             try
             {
-                oauth.ReadAsyncTweet("http://twitter.com/direct_messages.xml", homeObj[1].readNext, 1, this);
+                oauth.ReadAsyncTweet("http://twitter.com/direct_messages.xml", homeObj[(int)OBJ_TYPE.DIRECT].readNext, (int)OBJ_TYPE.DIRECT, this);
             }
             catch
             {
@@ -635,7 +635,7 @@ namespace WindowsFormsApplication1
         {
             int nDataVol = 0;
             int retTopIdx = -1;//topIdxがこのメソッド中に表示されるかどうか
-            bool retForcDsp = homeObj[1].readFirst;//初読み込み時            
+            bool retForcDsp = homeObj[(int)OBJ_TYPE.DIRECT].readFirst;//初読み込み時            
             Cursor.Current = Cursors.WaitCursor;
             try
             {
@@ -653,7 +653,7 @@ namespace WindowsFormsApplication1
                         tw.id = twnodes.Item(0).InnerText;
                         // Direct messages skip only duplicates. CheckUnReadTweet is not applied
                         // here.
-                        if (CheckSameTweet(tw, 1)) continue;
+                        if (CheckSameTweet(tw, (int)OBJ_TYPE.DIRECT)) continue;
 
                         tw.in_reply_to_status_id = "";
                         tw.in_reply_to_user_id = "";
@@ -696,15 +696,15 @@ namespace WindowsFormsApplication1
                         tw.user.scr_name = userScs.Item(0).InnerText;
                         tw.user.profile_image_url = userProfs.Item(0).InnerText;
 
-                        if ((homeObj[1].readFirst) && (Properties.Settings.Default.dispTopId[1] == tw.id))
+                        if ((homeObj[(int)OBJ_TYPE.DIRECT].readFirst) && (Properties.Settings.Default.dispTopId[(int)OBJ_TYPE.DIRECT] == tw.id))
                         {
                             retTopIdx = nDataVol;
                         }
 
-                        if (0 == homeObj[1].tweets.Count) retForcDsp = true;
-                        homeObj[1].tweets.Insert(nDataVol, tw);
-                        homeObj[1].tweetHash[tw.id] = "1";
-                        homeObj[1].tweetDispHash[tw.id] = "1";
+                        if (0 == homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count) retForcDsp = true;
+                        homeObj[(int)OBJ_TYPE.DIRECT].tweets.Insert(nDataVol, tw);
+                        homeObj[(int)OBJ_TYPE.DIRECT].tweetHash[tw.id] = "1";
+                        homeObj[(int)OBJ_TYPE.DIRECT].tweetDispHash[tw.id] = "1";
                         nDataVol++;
                     }
                 }
@@ -712,24 +712,24 @@ namespace WindowsFormsApplication1
             catch
             {
             }
-            if ((0 <= retTopIdx) && (0 < homeObj[1].tweets.Count))
+            if ((0 <= retTopIdx) && (0 < homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count))
             {
-                homeObj[1].topIdx = homeObj[1].tweets.Count - 1 - retTopIdx;
+                homeObj[(int)OBJ_TYPE.DIRECT].topIdx = homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count - 1 - retTopIdx;
             }
 
-            int nTopIdx = homeObj[1].topIdx;
-            int nSubTopIdx = homeObj[1].tweets.Count - 1 - CheckMaxRevTweet(homeObj[1].tweets.Count - 1, 1);
-            if ((0 != homeObj[1].tweets.Count) && (nSubTopIdx > nTopIdx))
+            int nTopIdx = homeObj[(int)OBJ_TYPE.DIRECT].topIdx;
+            int nSubTopIdx = homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count - 1 - CheckMaxRevTweet(homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count - 1, (int)OBJ_TYPE.DIRECT);
+            if ((0 != homeObj[(int)OBJ_TYPE.DIRECT].tweets.Count) && (nSubTopIdx > nTopIdx))
             {
                 nTopIdx = nSubTopIdx;
                 retForcDsp = true;
             }
 
-            homeObj[1].readNext = 100;//次回から復旧
-            homeObj[1].readFirst = false;
+            homeObj[(int)OBJ_TYPE.DIRECT].readNext = 100;//次回から復旧
+            homeObj[(int)OBJ_TYPE.DIRECT].readFirst = false;
             if (0 < nDataVol)
             {//更新時のみ処理
-                CheckOverflowTweet(1);//個別オーバフロー対策
+                CheckOverflowTweet((int)OBJ_TYPE.DIRECT);//個別オーバフロー対策
                 DispDirect(retForcDsp, nTopIdx);
                 GetNumber(0);
                 envDlg.SetNumber(0, dispNumParam);
@@ -743,19 +743,19 @@ namespace WindowsFormsApplication1
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            TimeSpan timeSpan = DateTime.Now - homeObj[0].lastReadTime;
+            TimeSpan timeSpan = DateTime.Now - homeObj[(int)OBJ_TYPE.MENTIONS].lastReadTime;
             long passTime = timeSpan.Ticks;
 
-            homeObj[0].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[0].readNext);
+            homeObj[(int)OBJ_TYPE.MENTIONS].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[(int)OBJ_TYPE.MENTIONS].readNext);
             // With reply reading on, each mention with a reply target may fetch its reply as well,
             // so the batch is kept to 40 at most.
-            if ((1 == Properties.Settings.Default.readReplyFlag) && (40 < homeObj[0].readNext))
+            if ((1 == Properties.Settings.Default.readReplyFlag) && (40 < homeObj[(int)OBJ_TYPE.MENTIONS].readNext))
             {
-                homeObj[0].readNext = 40;
+                homeObj[(int)OBJ_TYPE.MENTIONS].readNext = 40;
             }
             try
             {
-                oauth.ReadAsyncTweet("http://twitter.com/statuses/mentions.xml", homeObj[0].readNext, 0, this);
+                oauth.ReadAsyncTweet("http://twitter.com/statuses/mentions.xml", homeObj[(int)OBJ_TYPE.MENTIONS].readNext, (int)OBJ_TYPE.MENTIONS, this);
             }
             catch
             {
@@ -767,13 +767,13 @@ namespace WindowsFormsApplication1
         {
             int nDataVol = 0;
             int retTopIdx = -1;//topIdxがこのメソッド中に表示されるかどうか
-            bool retForcDsp = homeObj[0].readFirst;//初読み込み時
+            bool retForcDsp = homeObj[(int)OBJ_TYPE.MENTIONS].readFirst;//初読み込み時
             Cursor.Current = Cursors.WaitCursor;
             try
             {
                 // textBox5 shows the count that was asked for in this read.
                 this.textBox5.Clear();
-                this.textBox5.Text = homeObj[0].readNext.ToString();
+                this.textBox5.Text = homeObj[(int)OBJ_TYPE.MENTIONS].readNext.ToString();
 
                 if (0 != result.Length)
                 {
@@ -787,7 +787,7 @@ namespace WindowsFormsApplication1
                         XmlNodeList twnodes;
                         twnodes = nd.SelectNodes("id");
                         tw.id = twnodes.Item(0).InnerText;
-                        if (CheckSameTweet(tw, 0)) continue;
+                        if (CheckSameTweet(tw, (int)OBJ_TYPE.MENTIONS)) continue;
 
                         tw.in_reply_to_status_id = "";
                         tw.in_reply_to_user_id = "";
@@ -835,19 +835,19 @@ namespace WindowsFormsApplication1
                         {//返礼先の読込み
                             // Only created_at is cleared when replies are skipped. The other reply
                             // fields were already emptied at the top of the loop.
-                            if ((0 == Properties.Settings.Default.readReplyFlag) || (homeObj[0].readFirst)) tw.reply.created_at = "";
+                            if ((0 == Properties.Settings.Default.readReplyFlag) || (homeObj[(int)OBJ_TYPE.MENTIONS].readFirst)) tw.reply.created_at = "";
                             else ReadReply(tw.in_reply_to_status_id, ref (tw.reply));
                         }
 
-                        if ((homeObj[0].readFirst) && (Properties.Settings.Default.dispTopId[0] == tw.id))
+                        if ((homeObj[(int)OBJ_TYPE.MENTIONS].readFirst) && (Properties.Settings.Default.dispTopId[(int)OBJ_TYPE.MENTIONS] == tw.id))
                         {
                             retTopIdx = nDataVol;
                         }
 
-                        if (0 == homeObj[0].tweets.Count) retForcDsp = true;
-                        homeObj[0].tweets.Insert(nDataVol, tw);
-                        homeObj[0].tweetHash[tw.id] = "1";
-                        homeObj[0].tweetDispHash[tw.id] = "1";
+                        if (0 == homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count) retForcDsp = true;
+                        homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Insert(nDataVol, tw);
+                        homeObj[(int)OBJ_TYPE.MENTIONS].tweetHash[tw.id] = "1";
+                        homeObj[(int)OBJ_TYPE.MENTIONS].tweetDispHash[tw.id] = "1";
                         nDataVol++;
                     }
                 }
@@ -857,24 +857,24 @@ namespace WindowsFormsApplication1
             }
 
             // Same end-based position rule as the home timeline.
-            if ((0 <= retTopIdx) && (0 < homeObj[0].tweets.Count))
+            if ((0 <= retTopIdx) && (0 < homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count))
             {
-                homeObj[0].topIdx = homeObj[0].tweets.Count - 1 - retTopIdx;
+                homeObj[(int)OBJ_TYPE.MENTIONS].topIdx = homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count - 1 - retTopIdx;
             }
 
-            int nTopIdx = homeObj[0].topIdx;
-            int nSubTopIdx = homeObj[0].tweets.Count - 1 - CheckMaxRevTweet(homeObj[0].tweets.Count - 1, 0);
-            if ((0 != homeObj[0].tweets.Count) && (nSubTopIdx > nTopIdx))
+            int nTopIdx = homeObj[(int)OBJ_TYPE.MENTIONS].topIdx;
+            int nSubTopIdx = homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count - 1 - CheckMaxRevTweet(homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count - 1, (int)OBJ_TYPE.MENTIONS);
+            if ((0 != homeObj[(int)OBJ_TYPE.MENTIONS].tweets.Count) && (nSubTopIdx > nTopIdx))
             {
                 nTopIdx = nSubTopIdx;
                 retForcDsp = true;
             }
 
-            homeObj[0].readNext = 100;//次回から復旧
-            homeObj[0].readFirst = false;
+            homeObj[(int)OBJ_TYPE.MENTIONS].readNext = 100;//次回から復旧
+            homeObj[(int)OBJ_TYPE.MENTIONS].readFirst = false;
             if (0 < nDataVol)
             {//更新時のみ処理
-                CheckOverflowTweet(0);//個別オーバフロー対策
+                CheckOverflowTweet((int)OBJ_TYPE.MENTIONS);//個別オーバフロー対策
                 DispMentions(retForcDsp, nTopIdx);
                 GetNumber(0);
                 envDlg.SetNumber(0, dispNumParam);
@@ -888,13 +888,13 @@ namespace WindowsFormsApplication1
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            TimeSpan timeSpan = DateTime.Now - homeObj[2].lastReadTime;
+            TimeSpan timeSpan = DateTime.Now - homeObj[(int)OBJ_TYPE.FAVORITE].lastReadTime;
             long passTime = timeSpan.Ticks;
 
-            homeObj[2].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[2].readNext);
+            homeObj[(int)OBJ_TYPE.FAVORITE].readNext = Math.Max(GetReadNumByTime(passTime), homeObj[(int)OBJ_TYPE.FAVORITE].readNext);
             try
             {
-                oauth.ReadAsyncTweet("http://twitter.com/favorites.xml", homeObj[2].readNext, 2, this);
+                oauth.ReadAsyncTweet("http://twitter.com/favorites.xml", homeObj[(int)OBJ_TYPE.FAVORITE].readNext, (int)OBJ_TYPE.FAVORITE, this);
             }
             catch
             {

@@ -112,7 +112,7 @@ namespace WindowsFormsApplication1
         private void ReadAllData()
         {
             ReadHomeData(0);
-            for (int listIdx = 1; listIdx <= comboBox2.Items.Count - 11; listIdx++) ReadHomeData(listIdx);
+            for (int listIdx = 1; listIdx <= comboBox2.Items.Count - (int)ComboList.list1; listIdx++) ReadHomeData(listIdx);
             ReadMentionsData();
             ReadDirectData();
             ReadFavoriteData();
@@ -148,8 +148,8 @@ namespace WindowsFormsApplication1
             if (dispClear) DispClearReadDataNum();
             int objIdx = GetColObj(col);
             if (7 <= objIdx && extrObjTop > objIdx) ReadHomeData(objIdx - 7);
-            else if (0 == objIdx) ReadMentionsData();
-            else if (1 == objIdx) ReadDirectData();
+            else if ((int)OBJ_TYPE.MENTIONS == objIdx) ReadMentionsData();
+            else if ((int)OBJ_TYPE.DIRECT == objIdx) ReadDirectData();
             else if ((int)OBJ_TYPE.FAVORITE == objIdx) ReadFavoriteData();
             else if (3 <= objIdx && 7 > objIdx) ReadSrchData(objIdx - 3, srchString[objIdx - 3]);
         }

@@ -620,9 +620,9 @@ namespace WindowsFormsApplication1
 
                 // findresults
                 if ((7 <= mode) && (homeObjNon > mode)) OnReadHomeData(mode, strData);
-                else if (0 == mode) OnReadMentionsData(mode, strData);
-                else if (1 == mode) OnReadDirectData(mode, strData);
-                else if (2 == mode) OnReadFavoriteData(mode, strData);
+                else if ((int)OBJ_TYPE.MENTIONS == mode) OnReadMentionsData(mode, strData);
+                else if ((int)OBJ_TYPE.DIRECT == mode) OnReadDirectData(mode, strData);
+                else if ((int)OBJ_TYPE.FAVORITE == mode) OnReadFavoriteData(mode, strData);
                 // This is a separate if rather than part of the else-if chain, but its range does
                 // not overlap the others.
                 if ((3 <= mode) && (7 > mode)) OnReadSrchData(mode, strData);
