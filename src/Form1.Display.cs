@@ -679,13 +679,13 @@ namespace WindowsFormsApplication1
                 if (2 > urls.Length) return;
                 string url2 = "http://p.twipple.jp/data/";
                 url2 += Convert.ToString(urls[1][0]);
-                url2 += Convert.ToString('/');
+                url2 += "/";
                 url2 += Convert.ToString(urls[1][1]);
-                url2 += Convert.ToString('/');
+                url2 += "/";
                 url2 += Convert.ToString(urls[1][2]);
-                url2 += Convert.ToString('/');
+                url2 += "/";
                 url2 += Convert.ToString(urls[1][3]);
-                url2 += Convert.ToString('/');
+                url2 += "/";
                 url2 += Convert.ToString(urls[1][4]);
                 url2 += ".jpg";
                 box.ImageLocation = url2;
@@ -1125,9 +1125,7 @@ namespace WindowsFormsApplication1
                 return 0;
             }
 
-            int objIdx = GetSelObj(sel);
-
-            return objIdx;
+            return GetSelObj(sel);
         }
 
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WindowsFormsApplication1;
 namespace WindowsFormsApplication1
 {
     public partial class Form1 : Form
@@ -702,8 +701,7 @@ namespace WindowsFormsApplication1
             Properties.Settings.Default.fontSize = envDlg.GetFontSize();
             Properties.Settings.Default.autoRead = envDlg.GetAutoRead();
             SetTweetFontSize();
-            DispNumParam dispNum = envDlg.GetNumber();
-            SetNumber(dispNum);
+            SetNumber(envDlg.GetNumber());
             SetNumberColor();
             Properties.Settings.Default.delSameTweet = envDlg.GetDelSameTweet();
             Properties.Settings.Default.dispThumb = envDlg.GetDispThumb();

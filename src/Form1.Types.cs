@@ -130,8 +130,7 @@ namespace WindowsFormsApplication1
             this.iconBox = new List<System.Windows.Forms.PictureBox>();
             this.textBox = new List<System.Windows.Forms.RichTextBox>();
             this.imgBox = new List<System.Windows.Forms.PictureBox>();
-            this.
-            replyImgBox = new List<System.Windows.Forms.PictureBox>();
+            this.replyImgBox = new List<System.Windows.Forms.PictureBox>();
             this.replyTextBox = new List<System.Windows.Forms.RichTextBox>();
             this.favoCheckBox = new List<System.Windows.Forms.CheckBox>();
             this.replyBtn = new List<System.Windows.Forms.Button>();

@@ -593,7 +593,7 @@ namespace WindowsFormsApplication1
                 if (0 >= homeObj[colIdx].topIdx)
                 {
                     homeObj[colIdx].topIdx =
-                        homeObj[colIdx].tweets.Count - 1 - CheckMaxRevTweet(homeObj[colIdx].tweets.Count - 1, colIdx);;
+                        homeObj[colIdx].tweets.Count - 1 - CheckMaxRevTweet(homeObj[colIdx].tweets.Count - 1, colIdx);
                 }
                 // Clamps topIdx into 0..Count-1. For an empty list the second check sets it to -1.
                 if (0 > homeObj[colIdx].topIdx) homeObj[colIdx].topIdx = 0;
@@ -610,10 +610,9 @@ namespace WindowsFormsApplication1
         {
             if (WM_COPYDATA == m.Msg)
             {
-                COPYDATASTRUCT cds = new COPYDATASTRUCT();
                 // lpData is read as a marshalled string, so the sender must pass text in the
                 // layout COPYDATASTRUCT declares.
-                cds = (COPYDATASTRUCT)m.GetLParam(cds.GetType());
+                COPYDATASTRUCT cds = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
 
                 String strData = cds.lpData;
                 int mode = cds.dwData;
@@ -655,7 +654,7 @@ namespace WindowsFormsApplication1
                     if (0 >= homeObj[mode].topIdx)
                     {
                         homeObj[mode].topIdx =
-                            homeObj[mode].tweets.Count - 1 - CheckMaxRevTweet(homeObj[mode].tweets.Count - 1, mode); ;
+                            homeObj[mode].tweets.Count - 1 - CheckMaxRevTweet(homeObj[mode].tweets.Count - 1, mode);
                     }
                     if (0 > homeObj[mode].topIdx) homeObj[mode].topIdx = 0;
                     if (homeObj[mode].tweets.Count <= homeObj[mode].topIdx) homeObj[mode].topIdx = homeObj[mode].tweets.Count - 1;
@@ -806,12 +805,7 @@ namespace WindowsFormsApplication1
                         List<Flickr> fl = JsonConvert.DeserializeObject<List<Flickr>>(spl[0]);
                         if (0 != fl.Count)
                         {
-                            string farm = fl[0].farm;
-                            string server = fl[0].server;
-                            string flId = fl[0].id;
-                            string secret = fl[0].secret;
-                            string thumUrl = "http://farm" + farm + ".static.flickr.com/" + server + "/" + flId + "_" + secret + "_s.jpg";
-                            return thumUrl;
+                            return "http://farm" + fl[0].farm + ".static.flickr.com/" + fl[0].server + "/" + fl[0].id + "_" + fl[0].secret + "_s.jpg";
                         }
                     }
                 }

@@ -34,10 +34,8 @@ namespace WindowsFormsApplication1
             Font last_font = box.SelectionFont;
             // fontSize setting 1 selects the smaller size; any other value uses 10pt.
             int nSize = (Properties.Settings.Default.fontSize == 1) ? 9 : 10;
-            FontStyle regular = FontStyle.Regular;
-            FontStyle bold = FontStyle.Bold;
-            Font regular_font = new Font(last_font.FontFamily, nSize, regular);
-            Font bold_font = new Font(last_font.FontFamily, nSize, bold);
+            Font regular_font = new Font(last_font.FontFamily, nSize, FontStyle.Regular);
+            Font bold_font = new Font(last_font.FontFamily, nSize, FontStyle.Bold);
             // 2016/12/10(土) 16:58
             box.LanguageOption = RichTextBoxLanguageOptions.UIFonts;
             box.SelectionFont = regular_font;
@@ -207,10 +205,8 @@ namespace WindowsFormsApplication1
             Font last_font = box.SelectionFont;
             // The body uses larger sizes than the header, 10 or 12 against 9 or 10.
             int nSize = (Properties.Settings.Default.fontSize == 1) ? 10 : 12;
-            FontStyle regular = FontStyle.Regular;
-            FontStyle bold = FontStyle.Bold;
-            Font regular_font = new Font(last_font.FontFamily, nSize, regular);
-            Font bold_font = new Font(last_font.FontFamily, nSize, bold);
+            Font regular_font = new Font(last_font.FontFamily, nSize, FontStyle.Regular);
+            Font bold_font = new Font(last_font.FontFamily, nSize, FontStyle.Bold);
 
             box.SelectionFont = regular_font;
             // A fast path for text with no markers: the whole text is appended in black and no
@@ -420,7 +416,7 @@ namespace WindowsFormsApplication1
                             break;
                         }
                         // ascii code以外が含まれている場合
-                        if (32 > (int)(work_url[i]) || 126 < (int)(work_url[i]))
+                        if (32 > work_url[i] || 126 < work_url[i])
                             break;
                         // If the text at index 0 is itself a terminator, the token is empty and i
                         // is 0. The loop then keeps the same work_url; for example, a trailing
