@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WindowsFormsApplication1.Tests
 {
-    /// <summary>The rules, branches and error paths the jobs rest on, one test a rule group.</summary>
+    /// <summary>The rules, branches and error paths the features rest on, one test a rule group.</summary>
     public class RuleTests
     {
         static readonly Assembly Prog = typeof(Form1).Assembly;

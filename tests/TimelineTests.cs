@@ -7,8 +7,9 @@ using Xunit;
 
 namespace WindowsFormsApplication1.Tests
 {
-    /// <summary>One short test a job, through Form1 as Program joins it, against the stand-in.</summary>
-    public class JobTests
+    /// <summary>Start, sign-in, reads, searches, lists, posts, retweets and favourites, one short test
+    /// each, through Form1 as Program joins it, against the stand-in.</summary>
+    public class TimelineTests
     {
         [Fact]
         public void StartShowsTimelinesInThreeColumns()

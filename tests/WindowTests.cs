@@ -10,9 +10,10 @@ using Xunit;
 
 namespace WindowsFormsApplication1.Tests
 {
-    /// <summary>One short test a job, through the controls of Form1, against the stand-in.
+    /// <summary>Columns, scrolling, display, settings, files and the other tools of the window, one short
+    /// test each, through the controls of Form1, against the stand-in.
     /// tests/data2.json: home = five posts that show the display features, mentions = twelve posts (scrolling).</summary>
-    public class JobTests2
+    public class WindowTests
     {
         const string Data2 = "tests/data2.json";
 
